@@ -1,0 +1,119 @@
+namespace PmsBLayer
+{
+    using System;
+    using System.Data.SqlClient;
+    using System.Data;
+    using System.Configuration;
+    using System.Windows.Forms;
+    using System.IO;
+    using System.Security.Cryptography;
+
+    public class DBUtility
+    {
+        #region Variables
+        private SqlConnection sqlCon = new SqlConnection();
+        private SqlCommand sqlCmd = new SqlCommand();
+        #endregion
+
+        #region Methods
+        private static bool verifyDataBase()
+        {
+            if (!string.IsNullOrEmpty(ConfigurationSettings.AppSettings["DebugMode"]))
+            {
+                if (ConfigurationSettings.AppSettings["DebugMode"] == "No")
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Create database from the PMSDatabase.mdf file
+        /// </summary>
+        public static void CreateDB()
+        {
+            if (verifyDataBase())
+            {
+                string dombackupfilename = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData).ToString() + @"\Pms\PMSDataBase.mdf";
+                string sourcebackupfilename = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData).ToString() + @"\pms_temp\PMSDatabase.mdf";
+
+                //check the dom backup file is exists?
+                if (!File.Exists(dombackupfilename))
+                {
+                    // if dom backup file not available check for source backup file
+                    if (File.Exists(sourcebackupfilename))
+                    {
+                        // if sourece backup file available copy sorce file to dom backup
+                        File.Copy(sourcebackupfilename, dombackupfilename);
+                        return;
+                    }
+
+                }
+                else
+                {
+                    // if file is exists no need to restore
+                    // but evertime check for dbversions
+                    string dbVersion = string.Empty;
+                    using (DataTable dt = PmsData.GetItems("GetVersion"))
+                    {
+                        if (dt.Rows.Count > 0)
+                        {
+                            dbVersion = dt.Rows[0].ItemArray[0].ToString();
+                        }
+                    }
+                    IsNewDBVersion(dbVersion);
+                }
+            }
+        }
+
+        private static bool IsNewDBVersion(string dbVersion)
+        {
+            string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData).ToString() + @"\PMSData\Script";
+            int intDBVersion = 0;
+            if (!string.IsNullOrEmpty(dbVersion))
+            {
+                try
+                {
+                    intDBVersion = int.Parse(dbVersion);
+                    if (intDBVersion != 0)
+                    {
+                        string[] fileEntries = System.IO.Directory.GetFiles(folderPath, "*.sql");
+                        foreach (string FileName in fileEntries)
+                        {
+                            if (FileName != null)
+                            {
+
+                                string file = System.IO.Path.GetFileName(FileName);
+
+                                string fileName = file.Replace(".sql", string.Empty);
+                                if (fileName.Contains("PMSScript_"))
+                                {
+                                    string versions = fileName.Replace("PMSScript_", string.Empty);
+
+                                    int newScriptversion = 0;
+                                    if (int.TryParse(versions, out newScriptversion))
+                                    {
+                                        if (intDBVersion <= newScriptversion)
+                                        {
+                                            PmsConnection.RunScript(FileName);
+                                            PmsData.InsertItem(Module.Version, newScriptversion.ToString());
+                                            return false;
+                                        }
+                                        else
+                                        {
+                                            return true;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                catch (Exception) { }
+            }
+            return false;
+        }
+        #endregion
+    }
+}

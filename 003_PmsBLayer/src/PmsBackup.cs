@@ -1,0 +1,125 @@
+namespace PmsBLayer
+{
+    using System.Data;
+    using System.Data.SqlClient;
+    using Microsoft.SqlServer.Management.Smo;
+    using Microsoft.SqlServer.Management.Common;
+    using System.Windows.Forms;
+
+    public class PmsBackup
+    {
+        #region properties
+
+        #endregion
+
+        #region Methods
+
+        public static bool Backup( string fileName)
+        {
+            bool flgStatus = false;
+            try
+            {
+
+                if (System.IO.File.Exists(fileName))
+                    System.IO.File.Delete(fileName);
+
+                int intStatus = PmsData.BackupAndRestore("Backup", fileName, string.Empty);
+                if (intStatus == -1) flgStatus = true;
+                return flgStatus;
+            }
+            catch (System.Exception)
+            {
+                flgStatus = false;
+                return flgStatus;
+            }
+        }
+        public static bool Restore( string fileName)
+        {
+            bool flgStatus = false;
+            string connectionstr = PmsConnection.getConnectionString();
+            using (SqlConnection sqlCon = new SqlConnection(connectionstr))
+            {
+                sqlCon.Open();
+                string databaseName = sqlCon.Database.ToString();
+                sqlCon.ChangeDatabase("master");
+                ServerConnection srvCon = new ServerConnection(sqlCon);
+                Server sqlSrv = new Server(srvCon);
+                BackupDeviceItem bkpDevItem = new BackupDeviceItem(fileName, DeviceType.File);
+                Restore sqlRes = new Restore();
+                sqlRes.Devices.Add(bkpDevItem);
+                sqlRes.NoRecovery = false;
+                sqlRes.ReplaceDatabase = true;
+                sqlRes.Database = databaseName;
+                try
+                {
+                    sqlRes.SqlRestore(sqlSrv);
+                    flgStatus = true;
+                }
+                catch (System.Exception ex)
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.Message);
+                    flgStatus = false;
+                }
+                return flgStatus;
+            }
+        }
+        #endregion
+
+        #region Events
+
+        #endregion
+
+
+        public static string RegistrySettings(string subKey,string Value)
+        {
+
+            {
+            
+                string result = string.Empty;
+                Microsoft.Win32.RegistryKey regKey_Software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
+                Microsoft.Win32.RegistryKey regAppKey = regKey_Software.OpenSubKey("PMSVersion");
+                if (regAppKey == null)
+                {
+
+                    regAppKey = regKey_Software.CreateSubKey("PMSVersion");
+                    regAppKey.SetValue(subKey, Value);
+                    if (regAppKey != null)
+                    {
+                        result = regAppKey.GetValue(subKey).ToString();
+                        return result;
+                    }
+                }
+                else
+                {
+                    if (Value != string.Empty)
+                    {
+                        regAppKey = regKey_Software.CreateSubKey("PMSVersion");
+                        regAppKey.SetValue(subKey, Value);
+                    }
+                    result = regAppKey.GetValue(subKey).ToString();
+
+                    return result;
+                }
+               
+
+                return result;
+
+            }
+
+        }
+
+        public static string getBackupPath(string subKey)
+        {
+            string value = string.Empty;
+
+            Microsoft.Win32.RegistryKey regKey_Software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
+            Microsoft.Win32.RegistryKey regAppKey = regKey_Software.OpenSubKey("PMSVersion");
+            if (regAppKey == null || regAppKey.GetValue(subKey) == null)
+            {
+                return string.Empty;
+            }
+            else
+                return regAppKey.GetValue(subKey).ToString();
+        }
+    }
+}
