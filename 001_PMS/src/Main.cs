@@ -178,7 +178,7 @@ namespace PMS
         }
         private void showSessionDialog(string mrn)
         {
-            this.openPatientSessionTab(mrn, Mode.Add);
+            this.openPatientSessionTab(mrn, Mode.New);
         }
         private void changePasswordToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -219,7 +219,7 @@ namespace PMS
         }
         private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new DoctorProfile(string.Empty,Mode.Add).ShowDialog();
+            new DoctorProfile(string.Empty,Mode.New).ShowDialog();
         }
         private void searchProfileToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -245,11 +245,11 @@ namespace PMS
         /// </summary>
         private void patientProfileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Patient_Profile profile = new Patient_Profile(string.Empty, Mode.Add);
+            Patient_Profile profile = new Patient_Profile(string.Empty, Mode.New);
             profile.ShowDialog();
             if (profile.OpenSession != string.Empty)
             {
-                this.openPatientSessionTab(profile.OpenSession, Mode.Add);
+                this.openPatientSessionTab(profile.OpenSession, Mode.New);
             }
         }
 
@@ -303,7 +303,7 @@ namespace PMS
             patient.ShowDialog();
             if (patient.OpenSession != string.Empty)
             {
-                this.openPatientSessionTab(patient.OpenSession, Mode.Add);
+                this.openPatientSessionTab(patient.OpenSession, Mode.New);
             }
         }
         /// <summary>
@@ -324,7 +324,7 @@ namespace PMS
             profile.ShowDialog();
             if (profile.OpenSession != string.Empty)
             {
-                this.openPatientSessionTab(profile.OpenSession, Mode.Add);
+                this.openPatientSessionTab(profile.OpenSession, Mode.New);
             }
         }
 
@@ -359,11 +359,11 @@ namespace PMS
         }
         private void backupLocationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new ManageBackup(Visibility.Change).ShowDialog();
+            new ManageBackup(Visibility.ChangeBackup).ShowDialog();
         }
         private void restoreDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new ManageBackup(Visibility.View).ShowDialog();
+            new ManageBackup(Visibility.Restore).ShowDialog();
         }
         private void anionGapToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -408,7 +408,7 @@ namespace PMS
         {
             if (PmsData.IsValidMRN(txtMrn.Text))
             {
-                this.openPatientSessionTab(txtMrn.Text, Mode.Add);
+                this.openPatientSessionTab(txtMrn.Text, Mode.New);
             }
             else
                 MessageBox.Show("Please enter valid MRN", "PMS");
@@ -440,16 +440,16 @@ namespace PMS
                     new MedicalCalculator(MedCalculator.ChildPughScore).ShowDialog();
                     break;
                 case "MELD score":
-                    new MedicalCalculator(MedCalculator.MeldScore).ShowDialog();
+                    new MedicalCalculator(MedCalculator.MELD).ShowDialog();
                     break;
                 case "Ranson's Criteria for Pancreatitis Morality":
-                    new MedicalCalculator(MedCalculator.RansonsPanacreatitisMorality).ShowDialog();
+                    new MedicalCalculator(MedCalculator.RansonsCriteria).ShowDialog();
                     break;
                 case "Glomerular Filtration Rate Estimation":
-                    new MedicalCalculator(MedCalculator.GraunlometricFilterationRateEstimationMDReDuced).ShowDialog();
+                    new MedicalCalculator(MedCalculator.GlomerularFiltration).ShowDialog();
                     break;
                 case "A-a Oxygen Gradient":
-                    new MedicalCalculator(MedCalculator.AOxygenGradient).ShowDialog();
+                    new MedicalCalculator(MedCalculator.A_aOxygenGradient).ShowDialog();
                     break;
             }
         }
@@ -461,16 +461,16 @@ namespace PMS
 
         private void toolButton_Click(object sender, EventArgs e)
         {
-            new DoctorProfile(string.Empty,Mode.Add).ShowDialog();
+            new DoctorProfile(string.Empty,Mode.New).ShowDialog();
         }
 
         private void toolBtnNewPatient_Click(object sender, EventArgs e)
         {
-            Patient_Profile profile = new Patient_Profile(string.Empty, Mode.Add);
+            Patient_Profile profile = new Patient_Profile(string.Empty, Mode.New);
             profile.ShowDialog();
             if (profile.OpenSession != string.Empty)
             {
-                this.openPatientSessionTab(profile.OpenSession, Mode.Add);
+                this.openPatientSessionTab(profile.OpenSession, Mode.New);
             }
         }
 
@@ -480,7 +480,7 @@ namespace PMS
             profile.ShowDialog();
             if (profile.OpenSession != string.Empty)
             {
-                this.openPatientSessionTab(profile.OpenSession, Mode.Add);
+                this.openPatientSessionTab(profile.OpenSession, Mode.New);
             }
         }
 
@@ -547,7 +547,7 @@ namespace PMS
 
         private void mELDScoreToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new MedicalCalculator(MedCalculator.MeldScore).ShowDialog();
+            new MedicalCalculator(MedCalculator.MELD).ShowDialog();
         }
 
         private void toolStripMenuItem4_Click(object sender, EventArgs e)
@@ -557,17 +557,17 @@ namespace PMS
 
         private void ransonsCriteriaForPancreatitisMoralityToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new MedicalCalculator(MedCalculator.RansonsPanacreatitisMorality).ShowDialog();
+            new MedicalCalculator(MedCalculator.RansonsCriteria).ShowDialog();
         }
 
         private void glomerularFiltrationRateEstimationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new MedicalCalculator(MedCalculator.GraunlometricFilterationRateEstimationMDReDuced).ShowDialog();
+            new MedicalCalculator(MedCalculator.GlomerularFiltration).ShowDialog();
         }
 
         private void aaOxygenGradientToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new MedicalCalculator(MedCalculator.AOxygenGradient).ShowDialog();
+            new MedicalCalculator(MedCalculator.A_aOxygenGradient).ShowDialog();
         }
 
         /// <summary>
@@ -630,7 +630,7 @@ namespace PMS
             filter.ShowDialog();
             if (filter.OpenSession != string.Empty)
             {
-                this.openPatientSessionTab(filter.OpenSession, Mode.Add);
+                this.openPatientSessionTab(filter.OpenSession, Mode.New);
             }
         }
 

@@ -24,13 +24,13 @@ namespace PMS
 
         private void loadGuiInterface(MedCalculator calculator)
         {
-            if (calculator == MedCalculator.Anion)
+            if (calculator == MedCalculator.AnionGap)
             {
                 PmsControls.AnionGap anionGap = new PmsControls.AnionGap();
                 anionGap.Location = new Point(4, 91);
                 this.Controls.Add(anionGap);
             }
-            if (calculator == MedCalculator.BMI)
+            if (calculator == MedCalculator.Bmi)
             {
                 lblHeader.Text = "BMI and body surface area";
                 lblHeader.Location = new Point(50, 53);
@@ -54,7 +54,7 @@ namespace PMS
                 fes.Location = new Point(4, 94);
                 this.Controls.Add(fes);
             }
-            if (calculator == MedCalculator.ChildPug)
+            if (calculator == MedCalculator.ChildPughScore)
             {
                 lblHeader.Text = "Child-pugh score";
                 lblHeader.Location = new Point(45, 53);
@@ -66,7 +66,7 @@ namespace PMS
                 loadChildPugControls(childPug);
                 childPug.ChildPughCalculate += new EventHandler(childPug_ChildPughCalculate);
             }
-            if (calculator == MedCalculator.Apache2)
+            if (calculator == MedCalculator.ApacheScore)
             {
                 this.Size = new Size(489, 719);
                 lblHeader.Text = "APACHE II score";
@@ -94,7 +94,7 @@ namespace PMS
                 meld.Location = new Point(0, 88);
                 this.Controls.Add(meld);
             }
-            if (calculator == MedCalculator.Ranson)
+            if (calculator == MedCalculator.RansonsCriteria)
             {
                 this.Size = new Size(470, 610);
                 lblHeader.Text = "Ranson's Criteria form Pancreatitis Morality";
@@ -106,7 +106,7 @@ namespace PMS
                 ranson.Location = new Point(-3, 89);
                 this.Controls.Add(ranson);
             }
-            if (calculator == MedCalculator.GFR)
+            if (calculator == MedCalculator.GlomerularFiltration)
             {
                 this.Size = new Size(572, 469);
                 lblHeader.Text = "Glomerular Filtration Rate Estimation";
@@ -116,7 +116,7 @@ namespace PMS
                 gf.Location = new Point(0, 90);
                 this.Controls.Add(gf);
             }
-            if (calculator == MedCalculator.AaOxygenGradient)
+            if (calculator == MedCalculator.A_aOxygenGradient)
             {
                 this.Size = new Size(572, 469);
                 lblHeader.Text = "A-a Oxygen Gradient";

@@ -226,7 +226,7 @@ namespace PMS
                 {
                     if (cmbDatatype.SelectedValue.ToString() != "0" && cmbDatatype.Text != string.Empty)
                     {
-                        if (moduleStat == Module.TestReport)
+                        if (moduleStat == Module.Test)
                         {
                             PmsData.UpdateTestParameter(cmbDatatype.SelectedValue.ToString(), txtParameter.Text, Id);
                             MessageBox.Show(PMSMessage.UpdatedSuccessfully, PMSMessage.Title);

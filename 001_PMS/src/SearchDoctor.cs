@@ -367,7 +367,7 @@ namespace PMS
                     {
                         // ShowDialog blocks until the profile closes, so the reload sees any
                         // edits.
-                        new DoctorProfile(dGridDoctor[0, e.RowIndex].Value.ToString(), Mode.Update).ShowDialog();
+                        new DoctorProfile(dGridDoctor[0, e.RowIndex].Value.ToString(), Mode.Edit).ShowDialog();
                         loadDoctorGrid();
                     }
                 }

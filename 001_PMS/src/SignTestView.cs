@@ -51,7 +51,7 @@ namespace PMS
             }
             idTest = testId;
             // For editing patient signs
-            if (module == Module.Signs)
+            if (module == Module.SignUpdate)
             {
                 lblDate.Visible = true;
                 dateSign.Visible = true;
@@ -234,7 +234,7 @@ namespace PMS
             {
                 // Only these two modules use the sign procedures when building. btnAdd_Click also
                 // maps Sport to them.
-                if (moduleStat == Module.PatientSigns || moduleStat == Module.Signs)
+                if (moduleStat == Module.Sign || moduleStat == Module.SignUpdate)
                 {
                     procDataType = "CheckTestDataTypeSign";
                     procParamDataType = "SignParameterWithDataType";
@@ -274,7 +274,7 @@ namespace PMS
                                             txt.TabIndex = 1;
                                             txt.Text = "";
                                             // For editing patient signs
-                                            if (moduleStat == Module.Signs)
+                                            if (moduleStat == Module.SignUpdate)
                                             {
                                                 string value = string.Empty;
                                                 // If the parameter has no stored value, TryGetValue
@@ -311,7 +311,7 @@ namespace PMS
                                             txt.TabIndex = 1;
                                             txt.NumericText = "";
                                             // For editing patient signs
-                                            if (moduleStat == Module.Signs)
+                                            if (moduleStat == Module.SignUpdate)
                                             {
                                                 string value = string.Empty;
                                                 paramValues.TryGetValue(dr.ItemArray[0].ToString(), out value);
@@ -367,7 +367,7 @@ namespace PMS
                                                 cmb.SelectedValue = 0;
 
                                                 // For editing patient signs
-                                                if (moduleStat == Module.Signs)
+                                                if (moduleStat == Module.SignUpdate)
                                                 {
                                                     string value = string.Empty;
                                                     paramValues.TryGetValue(dr.ItemArray[0].ToString(), out value);
@@ -503,7 +503,7 @@ namespace PMS
                 {
                     string procDataType = "CheckTestDataTypeTest";
                     string procParamDataType = "TestParameterWithDataType";
-                    if (moduleStat == Module.PatientSigns || moduleStat == Module.Sport || moduleStat == Module.Signs)
+                    if (moduleStat == Module.Sign || moduleStat == Module.Sport || moduleStat == Module.SignUpdate)
                     {
                         procDataType = "CheckTestDataTypeSign";
                         procParamDataType = "SignParameterWithDataType";
@@ -597,13 +597,13 @@ namespace PMS
                     }
 
                     // if sign
-                    if (moduleStat == Module.PatientSigns)
+                    if (moduleStat == Module.Sign)
                     {
                         paientTestId = PmsData.InsertPatentSignInfo(session, testDate, idTest);
                     }
 
                     // For editing patient signs
-                    if (moduleStat == Module.Signs)
+                    if (moduleStat == Module.SignUpdate)
                     {
                         // Only the date of the existing sign record is changed here. The values
                         // are updated one by one below.
@@ -628,14 +628,14 @@ namespace PMS
                     {
                         string table = "PatientTestParameter";
 
-                        if (moduleStat == Module.Signs || moduleStat == Module.PatientSigns)
+                        if (moduleStat == Module.SignUpdate || moduleStat == Module.Sign)
                         {
                             table = "PatientSignParameter";
                             
                         }
 
                         // For editing patient signs
-                        if (moduleStat == Module.Signs)
+                        if (moduleStat == Module.SignUpdate)
                         {
                             // Arguments are the record type, the sign id, the new value, no date,
                             // and the parameter id.
@@ -644,7 +644,7 @@ namespace PMS
                         }
 
                         // if test and sign
-                        if (moduleStat == Module.PatientSigns || moduleStat == Module.Test)
+                        if (moduleStat == Module.Sign || moduleStat == Module.Test)
                         {
                             // Arguments are the table, the parent id, the parameter id and the
                             // entered value. Note that this order differs from the update call

@@ -268,7 +268,7 @@ namespace PMS
                 {
                     testData.Add(dGridParameters[1, e.RowIndex].Value.ToString());
                     testData.Add(dGridParameters[3, e.RowIndex].Value.ToString());
-                    SignTestView view = new SignTestView(Module.Test, dGridParameters[2, e.RowIndex].Value.ToString(), testData, dGridParameters[4, e.RowIndex].Value.ToString());
+                    SignTestView view = new SignTestView(Module.SignUpdate, dGridParameters[2, e.RowIndex].Value.ToString(), testData, dGridParameters[4, e.RowIndex].Value.ToString());
                     view.ShowDialog();
                     // Once set, the flag stays true even if a later dialog made no change.
                     IsUpdate = view.IsUpdate || IsUpdate;

@@ -398,10 +398,10 @@ namespace PMS
         {
             if(moduleState==Module.Plan || moduleState == Module.Note)
             {
-                Entry entry = Entry.PlanEntry;
+                Entry entry = Entry.Edit_Plan;
                 if(moduleState == Module.Note)
                 {
-                    entry = Entry.NoteEntry;
+                    entry = Entry.Edit_Note;
                 }
 
                 // Column 0 holds the record id and is hidden; header clicks give RowIndex -1 and

@@ -1,7 +1,12 @@
 namespace PmsBLayer
 {
     using System;
-    using System.Data.SqlClient;
+    using SqlConnection = MySqlConnector.MySqlConnection;
+    using SqlCommand = MySqlConnector.MySqlCommand;
+    using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
+    using SqlParameter = MySqlConnector.MySqlParameter;
+    using SqlException = MySqlConnector.MySqlException;
+    using SqlDbType = MySqlConnector.MySqlDbType;
     using System.Data;
     using System.Configuration;
     using System.Windows.Forms;

@@ -3,7 +3,8 @@ namespace PmsBLayer
     using System;
     using System.Data;
     using System.IO;
-    using System.Data.OleDb;
+    using OleDbConnection = JetOleDb.OleDbConnection;
+    using OleDbCommand = JetOleDb.OleDbCommand;
     using System.Windows.Forms;
 
 

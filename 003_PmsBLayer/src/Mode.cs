@@ -8,6 +8,7 @@ namespace PmsBLayer
 		New,
 		Second,
 		Edit,
-		FirstAdmiUser
+		FirstAdmiUser,
+		Search
 	}
 }

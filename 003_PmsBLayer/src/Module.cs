@@ -31,6 +31,9 @@ namespace PmsBLayer
 		InterventionalProcedure,
 		SignUpdate,
 		Plan,
-		Note
+		Note,
+		Patient,
+		Sport,
+		TestDetail
 	}
 }

@@ -1,7 +1,12 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using System.Data.SqlClient;
+using SqlConnection = MySqlConnector.MySqlConnection;
+using SqlCommand = MySqlConnector.MySqlCommand;
+using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
+using SqlParameter = MySqlConnector.MySqlParameter;
+using SqlException = MySqlConnector.MySqlException;
+using SqlDbType = MySqlConnector.MySqlDbType;
 using System.Data;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;

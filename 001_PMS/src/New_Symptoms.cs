@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using PmsBLayer;
+
+namespace PMS
+{
+    // Placeholder until the settings issue.
+    public class New_Symptoms : Form
+    {
+        public New_Symptoms()
+        {
+        }
+    }
+}
