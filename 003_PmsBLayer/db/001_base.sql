@@ -1,4 +1,5 @@
--- PMS schema on MariaDB, part 1: the date conversion and the database version.
+-- PMS schema on MariaDB, part 1: the date conversion and the database version. The files load
+-- in name order; 900_dispatch.sql holds the procedures that dispatch on a module key.
 -- Each file can be loaded again over an existing database: tables and rows are only added
 -- when missing, and procedures are replaced.
 SET sql_mode = '';
@@ -23,22 +24,6 @@ CREATE TABLE IF NOT EXISTS Version (
     Id INT AUTO_INCREMENT PRIMARY KEY,
     Version VARCHAR(20) NOT NULL
 ) //
-
--- One master list per module: the list's rows. Later files add their modules' branches.
-CREATE OR REPLACE PROCEDURE GetItem(IN Module VARCHAR(100))
-BEGIN
-    IF Module = 'GetVersion' THEN
-        SELECT Version FROM Version ORDER BY Id DESC LIMIT 1;
-    END IF;
-END //
-
--- Adds an item to the master list that Module names.
-CREATE OR REPLACE PROCEDURE InsertItems(IN Module VARCHAR(100), IN Item VARCHAR(500))
-BEGIN
-    IF Module = 'Version' THEN
-        INSERT INTO Version (Version) VALUES (Item);
-    END IF;
-END //
 
 DELIMITER ;
 INSERT INTO Version (Version) SELECT '1' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Version);
