@@ -106,6 +106,7 @@ namespace PMS
             Crownwood.Magic.Controls.TabPage tabpage = new Crownwood.Magic.Controls.TabPage(title);
 
             this.control2 = new WelcomePage(tabControl1);
+            this.control2.OpenSession += new EventHandler(this.recentVisitorOpenSession);
             this.control2.Dock = DockStyle.Fill;
             tabpage.Controls.Add(this.control2);
             tabpage.Dock = DockStyle.Fill;

@@ -118,6 +118,16 @@ CREATE OR REPLACE PROCEDURE FindDoctor(IN Entry VARCHAR(100), IN Name VARCHAR(20
 BEGIN
     -- base
     -- doctors (issue 3)
+    -- Entry is FirstName or LastName: the doctors whose name of that kind starts with Name, of one
+    -- specialization or (empty) of all.
+    IF Entry = 'FirstName' OR Entry = 'LastName' THEN
+        SELECT d.Id, d.FirstName AS `First Name`, d.LastName AS `Last Name`, d.Institution,
+               s.Specialization, d.Mobile, d.Telephone, d.Email
+        FROM Doctor d LEFT JOIN Specialization s ON s.Id = d.SpecializationId
+        WHERE (IF(Entry = 'FirstName', d.FirstName, d.LastName) LIKE CONCAT(Name, '%'))
+          AND (Specialization = '' OR d.SpecializationId = Specialization)
+        ORDER BY d.FirstName, d.LastName;
+    END IF;
     -- patients (issue 4)
     -- settings (issue 5)
     -- sessions (issue 6)
