@@ -282,12 +282,12 @@ namespace PmsControls
             this.lblChronic.AutoSize = true;
             this.lblChronic.Location = new Point(15, 408);
             this.lblChronic.Name = "lblChronic";
-            this.lblChronic.Text = "Chronic health (organ insufficiency)";
+            this.lblChronic.Text = "Chronic organ insufficiency";
             // 
             // cmbChronic
             // 
             this.cmbChronic.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cmbChronic.Items.AddRange(new object[] { "None", "Elective postoperative", "Emergency postoperative or non-operative" });
+            this.cmbChronic.Items.AddRange(new object[] { "None", "Elective postoperative", "Emergency or non-operative" });
             this.cmbChronic.Location = new Point(215, 405);
             this.cmbChronic.Name = "cmbChronic";
             this.cmbChronic.Size = new Size(250, 21);

@@ -141,7 +141,7 @@ namespace PMS.Tests
                 "Respiratory", "25 - 34", "Oxygenation", "FiO2 < 0.5: PaO2 61 - 70", "pH", "7.33 - 7.49",
                 "Sodium", "150 - 154", "Potassium", "3 - 3.4", "Creatinine", "2 - 3.4, acute renal failure",
                 "Hematocrit", "20 - 29.9", "WBC", "15 - 19.9", "Glasgow", "3",
-                "cmbChronic", "Emergency postoperative or non-operative"));
+                "cmbChronic", "Emergency or non-operative"));
         }
 
         [Fact]
