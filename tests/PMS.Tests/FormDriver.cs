@@ -12,12 +12,24 @@ namespace PMS.Tests
 {
     /// <summary>
     /// Runs form code on an STA thread and answers each message box it opens, so no modal box is
-    /// left waiting. The texts of the boxes are handed back in the order they were shown.
+    /// left waiting. The texts of the boxes are handed back in the order they were shown. Another
+    /// form that opens meanwhile is handed, once, to OnDialog.
     /// </summary>
     public static class FormDriver
     {
+        public static Action<Form> OnDialog;
+
+        /// <summary>
+        /// A private field of a form or control, such as one of its controls.
+        /// </summary>
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
         public static List<string> Run(Action action, params DialogResult[] answers)
         {
+            List<Form> seen = new List<Form>();
             List<string> texts = new List<string>();
             Exception error = null;
             Thread thread = new Thread(() =>
@@ -26,6 +38,14 @@ namespace PMS.Tests
                 timer.Interval = 50;
                 timer.Tick += delegate
                 {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name != "MessageBoxForm" && !seen.Contains(f)).ToList())
+                    {
+                        seen.Add(dialog);
+                        if (OnDialog != null)
+                        {
+                            dialog.BeginInvoke(OnDialog, dialog);
+                        }
+                    }
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         FieldInfo field = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -48,6 +68,7 @@ namespace PMS.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
+            OnDialog = null;
             if (error != null)
             {
                 throw new Exception("Form code failed", error);
