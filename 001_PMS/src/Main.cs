@@ -864,7 +864,7 @@ namespace PMS
             this.txtMrn.MaxLength = 40;
             this.txtMrn.Name = "txtMrn";
             this.txtMrn.Padding = new System.Windows.Forms.Padding(5);
-            this.txtMrn.Size = new System.Drawing.Size(25, 33);
+            this.txtMrn.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             // 
             // toolbtnMrn
             // 

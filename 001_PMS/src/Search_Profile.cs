@@ -1,15 +1,150 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using PmsBLayer;
 
 namespace PMS
 {
-    // Placeholder until the patients issue.
+    /// <summary>
+    /// Finds patients by name; a double-clicked row's MRN is handed back through OpenSession.
+    /// </summary>
     public class Search_Profile : Form
     {
         public string OpenSession = string.Empty;
 
+        private GroupBox gbHeader;
+        private Label lblHeader;
+        private GroupBox groupBox1;
+        private Label lblName;
+        private TextBox txtName;
+        private GroupBox groupBox2;
+        private DataGridView dGridPatient;
+
         public Search_Profile()
         {
+            InitializeComponent();
+            txtName_TextChanged(this, EventArgs.Empty);
+        }
+
+        private void InitializeComponent()
+        {
+            this.gbHeader = new GroupBox();
+            this.lblHeader = new Label();
+            this.groupBox1 = new GroupBox();
+            this.lblName = new Label();
+            this.txtName = new TextBox();
+            this.groupBox2 = new GroupBox();
+            this.dGridPatient = new DataGridView();
+            this.gbHeader.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            ((ISupportInitialize)(this.dGridPatient)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // gbHeader
+            // 
+            this.gbHeader.BackColor = Color.White;
+            this.gbHeader.Controls.Add(this.lblHeader);
+            this.gbHeader.Location = new Point(-3, -8);
+            this.gbHeader.Name = "gbHeader";
+            this.gbHeader.Size = new Size(760, 77);
+            this.gbHeader.TabStop = false;
+            // 
+            // lblHeader
+            // 
+            this.lblHeader.AutoSize = true;
+            this.lblHeader.Font = new Font("Microsoft Sans Serif", 15.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.lblHeader.Location = new Point(15, 30);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "Find Patient";
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.lblName);
+            this.groupBox1.Controls.Add(this.txtName);
+            this.groupBox1.Location = new Point(6, 70);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(743, 50);
+            this.groupBox1.TabIndex = 0;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Search";
+            // 
+            // lblName
+            // 
+            this.lblName.AutoSize = true;
+            this.lblName.Location = new Point(15, 22);
+            this.lblName.Name = "lblName";
+            this.lblName.Text = "Name :";
+            // 
+            // txtName
+            // 
+            this.txtName.Location = new Point(118, 19);
+            this.txtName.Name = "txtName";
+            this.txtName.Size = new Size(211, 20);
+            this.txtName.TabIndex = 0;
+            this.txtName.TextChanged += new EventHandler(this.txtName_TextChanged);
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Controls.Add(this.dGridPatient);
+            this.groupBox2.Location = new Point(6, 126);
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.Size = new Size(743, 394);
+            this.groupBox2.TabIndex = 1;
+            this.groupBox2.TabStop = false;
+            this.groupBox2.Text = "Patients (double-click to open)";
+            // 
+            // dGridPatient
+            // 
+            this.dGridPatient.AllowUserToAddRows = false;
+            this.dGridPatient.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dGridPatient.Dock = DockStyle.Fill;
+            this.dGridPatient.Location = new Point(3, 16);
+            this.dGridPatient.Name = "dGridPatient";
+            this.dGridPatient.ReadOnly = true;
+            this.dGridPatient.RowHeadersVisible = false;
+            this.dGridPatient.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.dGridPatient.Size = new Size(737, 375);
+            this.dGridPatient.TabIndex = 1;
+            this.dGridPatient.CellDoubleClick += new DataGridViewCellEventHandler(this.dGridPatient_CellDoubleClick);
+            // 
+            // Search_Profile
+            // 
+            this.ClientSize = new Size(755, 526);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.gbHeader);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "Search_Profile";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Find Patient";
+            this.gbHeader.ResumeLayout(false);
+            this.gbHeader.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox2.ResumeLayout(false);
+            ((ISupportInitialize)(this.dGridPatient)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        private void txtName_TextChanged(object sender, EventArgs e)
+        {
+            dGridPatient.DataSource = PmsData.FindPatientProfile(txtName.Text.Trim());
+        }
+
+        private void dGridPatient_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // A RowIndex of -1 is the header row. Column 0 is the MRN.
+            if (e.RowIndex != -1)
+            {
+                OpenSession = dGridPatient[0, e.RowIndex].Value.ToString();
+                this.Close();
+            }
         }
     }
 }
