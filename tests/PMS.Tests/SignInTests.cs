@@ -192,6 +192,13 @@ namespace PMS.Tests
         public void WelcomeTabListsRecentPatientsAndOpensThemInTabs()
         {
             string mrn = "W" + unique;
+            // The recent patients are the program's own registry values: they are put back after.
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("software\\Test1");
+            object[] recent = new object[5];
+            for (int i = 0; i < 5; i++)
+            {
+                recent[i] = key.GetValue("AmbiTest" + (i + 1));
+            }
             PmsData.RecentFiles(mrn);
             AccountData.GetInstance().Status = "Normal";
             FormDriver.Run(() =>
@@ -215,6 +222,18 @@ namespace PMS.Tests
                 main.Dispose();
             });
             AccountData.GetInstance().OpenMRN.Clear();
+            key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("software\\Test1");
+            for (int i = 0; i < 5; i++)
+            {
+                if (recent[i] == null)
+                {
+                    key.DeleteValue("AmbiTest" + (i + 1), false);
+                }
+                else
+                {
+                    key.SetValue("AmbiTest" + (i + 1), recent[i]);
+                }
+            }
         }
 
         [Fact]
