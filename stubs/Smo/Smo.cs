@@ -19,6 +19,8 @@ namespace Microsoft.SqlServer.Management.Smo
 {
     using System;
     using System.Collections.Generic;
+    using System.Data;
+    using System.IO;
     using Microsoft.SqlServer.Management.Common;
 
     public enum DeviceType
@@ -68,10 +70,29 @@ namespace Microsoft.SqlServer.Management.Smo
 
         public string Database { get; set; }
 
-        // Placeholder until the backup issue: loading a backup file is not written yet.
+        // Loads the file that the BackupAndRestore procedure wrote: its first line marks it as a
+        // backup, each other line is a statement (emptying a table or adding a row), all run on
+        // Database in one transaction. A file without that first line is refused untouched.
         public void SqlRestore(Server server)
         {
-            throw new NotImplementedException("Restore is not written yet");
+            string[] lines = File.ReadAllLines(Devices[0].Name);
+            if (lines.Length == 0 || lines[0] != "-- PMS backup")
+            {
+                throw new InvalidOperationException(Devices[0].Name + " is not a backup file.");
+            }
+            IDbConnection connection = server.ConnectionContext.Connection;
+            connection.ChangeDatabase(Database);
+            using (IDbTransaction transaction = connection.BeginTransaction())
+            {
+                for (int i = 1; i < lines.Length; i++)
+                {
+                    IDbCommand command = connection.CreateCommand();
+                    command.Transaction = transaction;
+                    command.CommandText = lines[i];
+                    command.ExecuteNonQuery();
+                }
+                transaction.Commit();
+            }
         }
     }
 }
