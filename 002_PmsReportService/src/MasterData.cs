@@ -3,16 +3,31 @@ using System.Data;
 namespace PmsReportService
 {
     /// <summary>
-    /// The tables of the medical data report, one for each section that Medical_Data fills.
+    /// The tables of the medical data report, one for each section that Medical_Data fills, with
+    /// the columns that the report procedures (LoadItemByID) return.
     /// </summary>
     public class MasterData : DataSet
     {
         public MasterData()
         {
             this.DataSetName = "MasterData";
-            foreach (string name in new string[] { "MicrobiologyTable", "PathologyTable", "SymptomTable", "EndoscopyTable", "ProfileTable", "SurgeryTable", "RadiologyTable", "InterventionalTable", "MedicationTable" })
+            AddTable(this, "MicrobiologyTable", "Microbiology", "MicrobiologyDate", "BodySite", "Result");
+            AddTable(this, "PathologyTable", "Pathology", "PathologyDate", "Findings");
+            AddTable(this, "SymptomTable", "Symptom", "SymptomDate");
+            AddTable(this, "EndoscopyTable", "Endoscopy", "EndoscopyDate", "DoneBy", "Indication", "Complication", "Result");
+            AddTable(this, "ProfileTable", "MRN", "Name", "DOB", "Gender", "BloodGroup", "Mobile", "Address", "City");
+            AddTable(this, "SurgeryTable", "Surgery", "SurgeryDate", "DoneBy", "OperativeNotes", "Complication");
+            AddTable(this, "RadiologyTable", "Radiology", "RadiologyDate", "BodySite", "Indication", "Findings");
+            AddTable(this, "InterventionalTable", "Interventional", "InterventionalDate", "DoneBy", "OperativeNotes", "Complication");
+            AddTable(this, "MedicationTable", "Medication", "Dose", "Frequency", "RouteOfAdministration", "MedicationDate", "MedicationStopDate", "DateStatus");
+        }
+
+        internal static void AddTable(DataSet set, string name, params string[] columns)
+        {
+            DataTable table = set.Tables.Add(name);
+            foreach (string column in columns)
             {
-                this.Tables.Add(name);
+                table.Columns.Add(column);
             }
         }
 

@@ -120,6 +120,7 @@ namespace CrystalDecisions.CrystalReports.Engine
 
 namespace CrystalDecisions.Windows.Forms
 {
+    using System.Collections.Generic;
     using System.Data;
     using System.Windows.Forms;
     using CrystalDecisions.CrystalReports.Engine;
@@ -157,7 +158,8 @@ namespace CrystalDecisions.Windows.Forms
         public string ViewTimeSelectionFormula { get; set; }
 
         /// <summary>
-        /// Lists each subreport's name, then one line per row of its table.
+        /// Lists the report's own table, then each subreport: its name with its column names, then
+        /// one line per row of its table.
         /// </summary>
         public object ReportSource
         {
@@ -171,14 +173,22 @@ namespace CrystalDecisions.Windows.Forms
                 ReportDocument report = value as ReportDocument;
                 if (report != null)
                 {
-                    foreach (ReportDocument subreport in report.Subreports.Values)
+                    List<ReportDocument> parts = new List<ReportDocument>();
+                    parts.Add(report);
+                    parts.AddRange(report.Subreports.Values);
+                    foreach (ReportDocument part in parts)
                     {
-                        view.Rows.Add(subreport.Name, string.Empty);
-                        if (subreport.DataSource == null)
+                        if (part.DataSource == null)
                         {
                             continue;
                         }
-                        foreach (DataRow row in subreport.DataSource.Rows)
+                        List<string> columns = new List<string>();
+                        foreach (DataColumn column in part.DataSource.Columns)
+                        {
+                            columns.Add(column.ColumnName);
+                        }
+                        view.Rows.Add(part.Name ?? part.ResourceName, string.Join(" | ", columns));
+                        foreach (DataRow row in part.DataSource.Rows)
                         {
                             view.Rows.Add(string.Empty, string.Join(" | ", row.ItemArray));
                         }
