@@ -142,6 +142,10 @@ namespace CrystalDecisions.Windows.Forms
             grid.Dock = DockStyle.Fill;
             grid.ReadOnly = true;
             grid.AllowUserToAddRows = false;
+            grid.Columns.Add("Report", "Report");
+            grid.Columns.Add("Data", "Data");
+            grid.Columns[0].Width = 200;
+            grid.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             Controls.Add(grid);
         }
 
@@ -167,9 +171,7 @@ namespace CrystalDecisions.Windows.Forms
             set
             {
                 reportSource = value;
-                DataTable view = new DataTable();
-                view.Columns.Add("Report");
-                view.Columns.Add("Data");
+                grid.Rows.Clear();
                 ReportDocument report = value as ReportDocument;
                 if (report != null)
                 {
@@ -187,14 +189,13 @@ namespace CrystalDecisions.Windows.Forms
                         {
                             columns.Add(column.ColumnName);
                         }
-                        view.Rows.Add(part.Name ?? part.ResourceName, string.Join(" | ", columns));
+                        grid.Rows.Add(part.Name ?? part.ResourceName, string.Join(" | ", columns));
                         foreach (DataRow row in part.DataSource.Rows)
                         {
-                            view.Rows.Add(string.Empty, string.Join(" | ", row.ItemArray));
+                            grid.Rows.Add(string.Empty, string.Join(" | ", row.ItemArray));
                         }
                     }
                 }
-                grid.DataSource = view;
             }
         }
     }
