@@ -10,7 +10,7 @@ command -v mariadbd >/dev/null 2>&1 || [ -x /usr/sbin/mariadbd ] || missing="$mi
 if [ -n "$missing" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null
 fi
-bash "$top/scripts/database.sh"
+bash "$top/scripts/database.sh" --fresh-test
 # PMSMessage.SendMail's mail host is served by the tests' SMTP server on this machine.
 grep -q "mail.clinicsoft.example" /etc/hosts || echo "127.0.0.1 mail.clinicsoft.example" >> /etc/hosts
 dotnet build "$top/PMS.slnx" -nologo -v q

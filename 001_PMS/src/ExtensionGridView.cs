@@ -5,7 +5,7 @@ namespace MagicLibrary
     public static class ExtensionGridView
     {
         /// <summary>
-        /// Hides each column that holds no value in any row.
+        /// Hides each column that holds no value in any row; a column already hidden stays hidden.
         /// </summary>
         public static void RemoveEmptyColumns(DataGridView grid)
         {
@@ -21,7 +21,8 @@ namespace MagicLibrary
                         break;
                     }
                 }
-                column.Visible = !empty;
+                if (empty)
+                    column.Visible = false;
             }
         }
     }

@@ -49,7 +49,8 @@ namespace PMS
             {
                 this.Size = new System.Drawing.Size(427, 601);
                 btnRemove.Visible = true;
-                loadAllSignValue();
+                // On Load: Mono binds a grid again when its handle is made, dropping column settings.
+                this.Load += delegate { loadAllSignValue(); };
                 btnRemove.Click += new EventHandler(btnRemove_Click);
                 dGridParameters.CellDoubleClick += new DataGridViewCellEventHandler(dGridParameters_CellDoubleClick);
                 dGridParameters.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;

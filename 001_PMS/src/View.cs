@@ -50,7 +50,8 @@ namespace PMS
                 // wired up for that module alone.
                 gridView.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(gridView_ColumnHeaderMouseClick);
             }
-            showGrid(testId);
+            // On Load: Mono binds a grid again when its handle is made, dropping column settings.
+            this.Load += delegate { showGrid(testId); };
         }
 
         private void gridView_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
