@@ -113,6 +113,7 @@ namespace PMS.Tests
                 Assert.Equal(new[] { "Cough" }, Get<DataGridView>(form, "dGridSymptom").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()));
                 Tick(form, "dGridCategory", category);
                 Click(form, "btnRemoveCategory");
+                Choose(form, "dGridCategory", category);
                 Tick(form, "dGridSymptom", "Cough");
                 Click(form, "btnRemoveSymptom");
                 Choose(form, "dGridCategory", category);
