@@ -1,5 +1,5 @@
 -- PMS schema on MariaDB: the procedures that dispatch on a module key. Each key a caller
--- passes has its own IF branch, in the section of the part that uses it.
+-- passes has its own IF branch, in the section of the part of the program that uses it.
 SET sql_mode = '';
 DELIMITER //
 
@@ -10,8 +10,7 @@ BEGIN
     IF Module = 'GetVersion' THEN
         SELECT Version FROM Version ORDER BY Id DESC LIMIT 1;
     END IF;
-    -- doctors (issue 3)
-    -- patients (issue 4)
+    -- patients
     -- Every patient, one row each, with readable columns (List > Export Excel).
     IF Module = 'AllInPatient' THEN
         SELECT p.MRN, p.FirstName AS `First Name`, p.LastName AS `Last Name`, p.Gender,
@@ -30,7 +29,7 @@ BEGIN
     IF Module = 'Occupation' THEN
         SELECT OccupationId, Occupation FROM Occupation ORDER BY Occupation;
     END IF;
-    -- settings (issue 5)
+    -- settings
     -- a master list: <Module>Id, <Module> (Occupation's is in the patients section)
     IF MasterList(Module) AND Module <> 'Occupation' THEN
         CALL MasterItem('Get', Module, '', '');
@@ -51,24 +50,18 @@ BEGIN
     IF Module = 'SymptomCategory' THEN
         SELECT SymptomCategoryId, SymptomCategory FROM SymptomCategory ORDER BY SymptomCategory;
     END IF;
-    -- sessions (issue 6)
+    -- sessions
     -- every symptom with its category (the symptom list of a patient's tab)
     IF Module = 'Symptom' THEN
         SELECT s.SymptomId, CONCAT(s.Symptom, ' (', c.SymptomCategory, ')') AS Symptom
         FROM Symptom s JOIN SymptomCategory c ON c.SymptomCategoryId = s.SymptomCategoryId ORDER BY 2;
     END IF;
-    -- tests, signs, medication, notes (issue 7)
-    -- calculators (issue 8)
-    -- reports and backup
 END //
 
 -- The rows of one module key for one id; for a master item, its uses (a row means still in use).
 CREATE OR REPLACE PROCEDURE LoadItemByID(IN Module VARCHAR(100), IN FirstId VARCHAR(100))
 BEGIN
-    -- base
-    -- doctors (issue 3)
-    -- patients (issue 4)
-    -- settings (issue 5)
+    -- settings
     -- a master item in use (a row keeps it). The uses by patients' records of Diagnosis,
     -- Microbiology, Medication, Surgery, Endoscopy, Pathology, Radiology, InterventionalProcedure,
     -- Symptom, TestMaster and SignMaster come with the issues that add those records.
@@ -128,7 +121,7 @@ BEGIN
     IF Module = 'DataTypeValue' THEN
         SELECT DataTypeValueId, DataTypeId, `Values` FROM DataTypeValue WHERE DataTypeId = FirstId ORDER BY DataTypeValueId;
     END IF;
-    -- sessions (issue 6)
+    -- sessions
     -- a session's entries of one kind: the row id, the item, the date, then the kind's fields
     IF Module = 'PatientSymptom' THEN
         SELECT x.PatientSymptomId AS Id, m.Symptom, x.SymptomDate AS `Date`, c.SymptomCategory AS Category
@@ -209,7 +202,7 @@ BEGIN
     IF Module = 'Symptom' THEN
         SELECT PatientSymptomId FROM PatientSymptom WHERE SymptomId = FirstId LIMIT 1;
     END IF;
-    -- tests, signs, medication, notes (issue 7)
+    -- tests, signs, medication, notes
     -- a session's signs: id, sign id, date (as the sign's edit date picker reads it), sign and values
     IF Module = 'LoadSignValues' THEN
         SELECT ps.PatientSignId, ps.SignId, DATE_FORMAT(ps.PatientSignDate, '%W, %d %M %Y') AS Date,
@@ -265,7 +258,6 @@ BEGIN
     IF Module = 'SignMaster' THEN
         SELECT PatientSignId FROM PatientSign WHERE SignId = FirstId LIMIT 1;
     END IF;
-    -- calculators (issue 8)
     -- reports and backup
     -- the medical data report: the patient header and each section of a session (the profile by MRN)
     IF Module = 'PatientInfo' THEN
@@ -329,12 +321,7 @@ END //
 -- The rows of one module key for two ids.
 CREATE OR REPLACE PROCEDURE LoadItem(IN Module VARCHAR(100), IN First VARCHAR(100), IN Second VARCHAR(100))
 BEGIN
-    -- base
-    -- doctors (issue 3)
-    -- patients (issue 4)
-    -- settings (issue 5)
-    -- sessions (issue 6)
-    -- tests, signs, medication, notes (issue 7)
+    -- tests, signs, medication, notes
     -- the values of test parameter First in session Second, one row per recorded test of it:
     -- value row id, value, date, patient test id (View's test details)
     IF Module = 'LoadParamValue' THEN
@@ -343,17 +330,12 @@ BEGIN
         LEFT JOIN PatientTestParameter v ON v.PatientTestId = t.PatientTestId AND v.TestParameterId = p.TestParameterId
         WHERE t.SessionId = Second ORDER BY t.PatientTestDate, t.PatientTestId;
     END IF;
-    -- calculators (issue 8)
-    -- reports and backup
 END //
 
 -- A row when the item named is already there.
 CREATE OR REPLACE PROCEDURE IsAlreadyAvailable(IN Item VARCHAR(100), IN name VARCHAR(500), IN nameTwo VARCHAR(500))
 BEGIN
-    -- base
-    -- doctors (issue 3)
-    -- patients (issue 4)
-    -- settings (issue 5)
+    -- settings
     IF MasterList(Item) THEN
         CALL MasterItem('Find', Item, '', name);
     END IF;
@@ -384,8 +366,7 @@ BEGIN
     END IF;
     -- CheckPatientParameterId and CheckPatientSignParameterId (a parameter whose values patients'
     -- records hold cannot change) come with the tests issue, which adds those records.
-    -- sessions (issue 6)
-    -- tests, signs, medication, notes (issue 7)
+    -- tests, signs, medication, notes
     -- a test (sign) parameter that patients' records hold values of
     IF Item = 'CheckPatientParameterId' THEN
         SELECT PatientTestParameterId FROM PatientTestParameter WHERE TestParameterId = name LIMIT 1;
@@ -393,24 +374,18 @@ BEGIN
     IF Item = 'CheckPatientSignParameterId' THEN
         SELECT PatientSignParameterId FROM PatientSignParameter WHERE SignParameterId = name LIMIT 1;
     END IF;
-    -- calculators (issue 8)
-    -- reports and backup
 END //
 
 -- A row when the item is already there on that date.
 CREATE OR REPLACE PROCEDURE IsAlreadyAvailableWithDate(IN item VARCHAR(100), IN name VARCHAR(500), IN nameTwo VARCHAR(500), IN dateSymptom VARCHAR(100))
 BEGIN
-    -- base
-    -- doctors (issue 3)
-    -- patients (issue 4)
-    -- settings (issue 5)
-    -- sessions (issue 6)
+    -- sessions
     -- the symptom name already recorded in the session nameTwo on that date
     IF item = 'PatientSymptom' THEN
         SELECT PatientSymptomId FROM PatientSymptom
         WHERE SymptomId = name AND SessionId = nameTwo AND SymptomDate = DATE(PmsDate(dateSymptom));
     END IF;
-    -- tests, signs, medication, notes (issue 7)
+    -- tests, signs, medication, notes
     -- the sign (test) name already recorded in session nameTwo on that date
     IF item = 'PatientSign' THEN
         SELECT PatientSignId FROM PatientSign
@@ -420,8 +395,6 @@ BEGIN
         SELECT PatientTestId FROM PatientTest
         WHERE TestId = name AND SessionId = nameTwo AND PatientTestDate = RecordDate(dateSymptom);
     END IF;
-    -- calculators (issue 8)
-    -- reports and backup
 END //
 
 -- Adds an item to the master list that Module names.
@@ -431,9 +404,7 @@ BEGIN
     IF Module = 'Version' THEN
         INSERT INTO Version (Version) VALUES (Item);
     END IF;
-    -- doctors (issue 3)
-    -- patients (issue 4)
-    -- settings (issue 5)
+    -- settings
     IF MasterList(Module) THEN
         CALL MasterItem('Insert', Module, '', Item);
     END IF;
@@ -449,19 +420,12 @@ BEGIN
     IF Module = 'DataType' THEN
         INSERT INTO DataType (DataType) VALUES (Item);
     END IF;
-    -- sessions (issue 6)
-    -- tests, signs, medication, notes (issue 7)
-    -- calculators (issue 8)
-    -- reports and backup
 END //
 
 -- Adds a test, sign, parameter or value, as Module names.
 CREATE OR REPLACE PROCEDURE InsertSignAndTest(IN Module VARCHAR(100), IN First VARCHAR(500), IN Second VARCHAR(500), IN Third VARCHAR(500))
 BEGIN
-    -- base
-    -- doctors (issue 3)
-    -- patients (issue 4)
-    -- settings (issue 5)
+    -- settings
     -- a parameter (Second) with its data type (Third) of the test (sign) First
     IF Module = 'TestParameter' THEN
         INSERT INTO TestParameter (TestId, TestParameters, DataTypeId) VALUES (First, Second, Third);
@@ -469,8 +433,7 @@ BEGIN
     IF Module = 'SignParameter' THEN
         INSERT INTO SignParameter (SignId, SignParameters, DataTypeId) VALUES (First, Second, Third);
     END IF;
-    -- sessions (issue 6)
-    -- tests, signs, medication, notes (issue 7)
+    -- tests, signs, medication, notes
     -- the value (Third) of parameter Second of the patient's test (sign) First
     IF Module = 'PatientTestParameter' THEN
         INSERT INTO PatientTestParameter (PatientTestId, TestParameterId, Value) VALUES (First, Second, Third);
@@ -478,17 +441,12 @@ BEGIN
     IF Module = 'PatientSignParameter' THEN
         INSERT INTO PatientSignParameter (PatientSignId, SignParameterId, Value) VALUES (First, Second, Third);
     END IF;
-    -- calculators (issue 8)
-    -- reports and backup
 END //
 
 -- Deletes row IdTwo of the module (IdOne is the session id, or empty for master items).
 CREATE OR REPLACE PROCEDURE DeleteEntryById(IN Module VARCHAR(100), IN IdOne VARCHAR(100), IN IdTwo VARCHAR(100))
 BEGIN
-    -- base
-    -- doctors (issue 3)
-    -- patients (issue 4)
-    -- settings (issue 5)
+    -- settings
     IF MasterList(Module) THEN
         CALL MasterItem('Delete', Module, IdTwo, '');
     END IF;
@@ -510,7 +468,7 @@ BEGIN
     IF Module = 'Symptom' THEN
         DELETE FROM Symptom WHERE SymptomId = IdTwo;
     END IF;
-    -- sessions (issue 6)
+    -- sessions
     -- an entry IdTwo of the session IdOne; each table is named after its key
     IF Module IN ('PatientSymptom', 'PatientMicrobiology', 'PatientPathology', 'PatientRadiology', 'PatientSurgery',
         'PatientInterventional', 'PatientEndoscopy') THEN
@@ -519,21 +477,18 @@ BEGIN
         EXECUTE stmt USING IdTwo, IdOne;
         DEALLOCATE PREPARE stmt;
     END IF;
-    -- tests, signs, medication, notes (issue 7)
+    -- tests, signs, medication, notes
     -- a patient's sign with its values
     IF Module = 'Sign' THEN
         DELETE FROM PatientSignParameter WHERE PatientSignId = IdTwo;
         DELETE FROM PatientSign WHERE PatientSignId = IdTwo;
     END IF;
-    -- calculators (issue 8)
-    -- reports and backup
 END //
 
 -- Finds doctors, as Entry names.
 CREATE OR REPLACE PROCEDURE FindDoctor(IN Entry VARCHAR(100), IN Name VARCHAR(200), IN Specialization VARCHAR(100))
 BEGIN
-    -- base
-    -- doctors (issue 3)
+    -- doctors
     -- Entry is FirstName or LastName: the doctors whose name of that kind starts with Name, of one
     -- specialization or (empty) of all.
     IF Entry = 'FirstName' OR Entry = 'LastName' THEN
@@ -544,12 +499,6 @@ BEGIN
           AND (Specialization = '' OR d.SpecializationId = Specialization)
         ORDER BY d.FirstName, d.LastName;
     END IF;
-    -- patients (issue 4)
-    -- settings (issue 5)
-    -- sessions (issue 6)
-    -- tests, signs, medication, notes (issue 7)
-    -- calculators (issue 8)
-    -- reports and backup
 END //
 
 DELIMITER ;
