@@ -36,7 +36,8 @@ namespace PMS
             // Selecting the "<All>" entry here raises SelectedValueChanged, which already runs one
             // search before loadDoctorGrid.
             loadSpecialization();
-            loadDoctorGrid();
+            // On Load: Mono binds a grid again when its handle is made, dropping column settings.
+            this.Load += delegate { loadDoctorGrid(); };
         }
 
         protected override void Dispose(bool disposing)
