@@ -20,7 +20,7 @@ namespace PMS.Tests
 
         static T Get<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+            return FormDriver.Get<T>(owner, name);
         }
 
         static string AddPatient(string firstName, string lastName)

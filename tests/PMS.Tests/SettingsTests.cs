@@ -16,7 +16,7 @@ namespace PMS.Tests
 
         private static T Get<T>(object form, string name)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return FormDriver.Get<T>(form, name);
         }
 
         private static void Click(object form, string button)
