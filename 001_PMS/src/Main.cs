@@ -122,9 +122,18 @@ namespace PMS
             // This line must run after InitializeComponent, which fills the list.
             this.cmbCalculator.SelectedIndex = 0;
 
-            // Accounts with "Normal" status cannot add doctors or open the Settings menu. Only the
-            // exact strings "Normal" and "Admin" are acted on. Any other status keeps the designer
-            // defaults, where everything is enabled.
+            this.ApplyAccountStatus();
+        }
+
+        /// <summary>
+        /// Accounts with "Normal" status cannot add doctors or open the Settings menu. Only the
+        /// exact strings "Normal" and "Admin" are acted on. Any other status gets the designer
+        /// defaults, where everything is enabled, so a doctor who signs in after a sign out gets
+        /// the rights of a fresh start.
+        /// </summary>
+        private void ApplyAccountStatus()
+        {
+            this.mnuIteamAddDoctor.Enabled = this.toolButton.Enabled = this.reportToolStripMenuItem.Enabled = true;
             if (PmsBLayer.AccountData.GetInstance().Status == "Normal")
             {
                 this.mnuIteamAddDoctor.Enabled = false;
@@ -590,6 +599,7 @@ namespace PMS
                 // Application.Exit, from firing while the login dialog is showing.
                 this.Hide();
                 new PmsLogIn(directory, Mode.Edit).ShowDialog();
+                this.ApplyAccountStatus();
             }
         }
 

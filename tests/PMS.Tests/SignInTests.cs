@@ -163,29 +163,35 @@ namespace PMS.Tests
         }
 
         [Fact]
-        public void MainAppliesTheStatusAndSignInAfterSignOutShowsItAgain()
+        public void MainAppliesTheStatusAndSignInAfterTraySignOutShowsItWithTheNewRights()
         {
             string user = "back" + unique;
-            PmsData.InsertDoctor("Sami", "Nour", string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, user, "pw3", "Normal");
+            PmsData.InsertDoctor("Sami", "Nour", string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, user, "pw3", "Admin");
             AccountData.GetInstance().Status = "Normal";
-            bool shownAgain = false;
-            FormDriver.Run(() =>
+            // The sign out backs up to the file kept in the registry: a file of the test's own, then put back.
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\PMSVersion");
+            object kept = key.GetValue("PMS");
+            string file = Path.Combine(Path.GetTempPath(), "pms-signout-" + unique + ".bak");
+            key.SetValue("PMS", file);
+            FormDriver.OnDialog = logIn =>
             {
-                Main main = new Main();
-                Assert.False(FormDriver.Get<ToolStripMenuItem>(main, "mnuIteamAddDoctor").Enabled);
-                Assert.False(FormDriver.Get<ToolStripButton>(main, "toolButton").Enabled);
-                Assert.False(FormDriver.Get<ToolStripMenuItem>(main, "reportToolStripMenuItem").Enabled);
-                main.Show();
-                main.Hide();
-                PmsLogIn logIn = new PmsLogIn(string.Empty, Mode.Edit);
-                logIn.Show();
                 Fill(logIn, "txtUserName", user);
                 Fill(logIn, "txtPassword", "pw3");
                 Click(logIn, "btnLogIn");
-                shownAgain = main.Visible;
+            };
+            FormDriver.Run(() =>
+            {
+                Main main = new Main();
+                string[] items = { "mnuIteamAddDoctor", "toolButton", "reportToolStripMenuItem" };
+                Assert.All(items, item => Assert.False(FormDriver.Get<ToolStripItem>(main, item).Enabled));
+                main.Show();
+                FormDriver.Get<ToolStripMenuItem>(main, "logOutToolStripMenuItem").PerformClick();
+                Assert.True(main.Visible);
+                Assert.All(items, item => Assert.True(FormDriver.Get<ToolStripItem>(main, item).Enabled));
                 main.Dispose();
-            });
-            Assert.True(shownAgain);
+            }, DialogResult.Yes);
+            key.SetValue("PMS", kept ?? string.Empty);
+            File.Delete(file);
         }
 
         [Fact]
