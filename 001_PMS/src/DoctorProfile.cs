@@ -347,8 +347,11 @@ namespace PMS
 
         private void btnAddSpecialization_Click(object sender, EventArgs e)
         {
+            // DBNull matches no item, so nothing chosen stays so.
+            object chosen = cmbSpecialization.SelectedValue ?? DBNull.Value;
             new AddModule(Module.Specialization).ShowDialog();
             loadSpecialization();
+            cmbSpecialization.SelectedValue = chosen;
         }
 
         private void btnSave_Click(object sender, EventArgs e)

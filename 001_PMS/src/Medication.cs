@@ -255,8 +255,10 @@ namespace PMS
 
         private void btnAddMedication_Click(object sender, EventArgs e)
         {
+            object chosen = cmbMedication.SelectedValue;
             new AddModule(Module.Medication).ShowDialog();
             loadMedications();
+            cmbMedication.SelectedValue = chosen;
         }
 
         private void btnSave_Click(object sender, EventArgs e)

@@ -699,8 +699,12 @@ namespace PMS
 
         private void btnAddDiagnosis_Click(object sender, EventArgs e)
         {
+            // DBNull matches no item, so nothing chosen stays so.
+            object one = cmbDiagnosisOne.SelectedValue ?? DBNull.Value, two = cmbDiagnosisTwo.SelectedValue ?? DBNull.Value;
             new AddModule(Module.Diagnosis).ShowDialog();
             loadDiagnoses();
+            cmbDiagnosisOne.SelectedValue = one;
+            cmbDiagnosisTwo.SelectedValue = two;
         }
 
         private void btnProfile_Click(object sender, EventArgs e)
@@ -733,6 +737,7 @@ namespace PMS
 
         private void btnAddItem_Click(object sender, EventArgs e)
         {
+            object chosen = cmbItem.SelectedValue ?? DBNull.Value;
             if (cmbKind.SelectedIndex == 0)
             {
                 new New_Symptoms().ShowDialog();
@@ -742,6 +747,7 @@ namespace PMS
                 new AddModule((Module)Enum.Parse(typeof(Module), kinds[cmbKind.SelectedIndex, 1])).ShowDialog();
             }
             cmbKind_SelectedIndexChanged(sender, e);
+            cmbItem.SelectedValue = chosen;
         }
 
         private void loadEntries()

@@ -854,8 +854,11 @@ namespace PMS
 
         private void btnAddOccupation_Click(object sender, EventArgs e)
         {
+            // DBNull matches no item, so nothing chosen stays so.
+            object chosen = cmbOccupation.SelectedValue ?? DBNull.Value;
             new AddModule(Module.Occupation).ShowDialog();
             loadOccupation();
+            cmbOccupation.SelectedValue = chosen;
         }
 
         private void btnSave_Click(object sender, EventArgs e)

@@ -348,9 +348,11 @@ namespace PMS
 
         private void btnAddTest_Click(object sender, EventArgs e)
         {
+            object chosen = cmbTest.SelectedValue;
             Settings settings = new Settings(moduleStat);
             settings.ShowDialog();
             loadTestCombo();
+            cmbTest.SelectedValue = chosen;
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

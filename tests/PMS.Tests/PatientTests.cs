@@ -137,13 +137,19 @@ namespace PMS.Tests
                 {
                     form.Show();
                     editName = Get<TextBox>(form, "txtFirstName").Text + " " + Get<ComboBox>(form, "cmbGender").Text + " " + Get<TextBox>(form, "txtMobile").Text;
+                    // The "+" list closed unchanged keeps the occupation chosen before it.
+                    Select(Get<ComboBox>(form, "cmbOccupation"), "Teacher");
+                    FormDriver.OnDialog = dialog => dialog.Close();
+                    Get<Button>(form, "btnAddOccupation").PerformClick();
+                    Get<Button>(form, "btnSave").PerformClick();
                 }
             });
 
             Assert.False(saveBeforeFind);
-            Assert.Equal(new[] { "Please enter valid MRN", PMSMessage.UpdatedSuccessfully }, messages);
+            Assert.Equal(new[] { "Please enter valid MRN", PMSMessage.UpdatedSuccessfully, PMSMessage.UpdatedSuccessfully }, messages);
             Assert.Equal("Lena" + Tag, loadedName);
             DataRow row = PmsData.GetPatientById(mrn).Rows[0];
+            Assert.Equal(PmsData.GetItems("Occupation").Select("Occupation = 'Teacher'")[0]["OccupationId"].ToString(), row["OccupationId"].ToString());
             Assert.Equal("0799999999", row["Mobile"]);
             Assert.Equal(new DateTime(1990, 3, 5), row["DOB"]);
             Assert.Equal("O+", row["BloodGroup"]);
