@@ -11,7 +11,7 @@ BEGIN
         SELECT Version FROM Version ORDER BY Id DESC LIMIT 1;
     END IF;
     -- patients
-    -- Every patient, one row each, with readable columns (List > Export Excel).
+    -- The in-patients, one row each, with readable columns (List > Export Excel).
     IF Module = 'AllInPatient' THEN
         SELECT p.MRN, p.FirstName AS `First Name`, p.LastName AS `Last Name`, p.Gender,
                DATE_FORMAT(p.DOB, '%d/%m/%Y') AS `Date of Birth`, p.NationalId AS `National Id`,
@@ -24,6 +24,7 @@ BEGIN
         FROM Patient p LEFT JOIN Occupation o ON o.OccupationId = p.OccupationId
             LEFT JOIN Country c ON c.CountryId = p.Country LEFT JOIN Location l ON l.LocationId = p.Location
             LEFT JOIN Doctor d ON d.Id = p.DoctorId
+        WHERE p.Status = 'In Patient'
         ORDER BY p.MRN;
     END IF;
     IF Module = 'Occupation' THEN

@@ -23,11 +23,11 @@ namespace PMS.Tests
             return FormDriver.Get<T>(owner, name);
         }
 
-        static string AddPatient(string firstName, string lastName)
+        static string AddPatient(string firstName, string lastName, string status = "Out Patient")
         {
             string mrn = PmsData.GenerateMRN().Rows[0][0].ToString();
             Assert.Equal(1, PmsData.InserPatientProfile(mrn, firstName, lastName, "05/March/1990", "", "", "Single", "0", "0700000001", "", "",
-                "", "", "Male", "O+", "", "", "", "", "", "", "", "", "", "", "", "Out Patient", "Town", ""));
+                "", "", "Male", "O+", "", "", "", "", "", "", "", "", "", "", "", status, "Town", ""));
             return mrn;
         }
 
@@ -253,9 +253,10 @@ namespace PMS.Tests
         }
 
         [Fact]
-        public void ExportWritesAWorkbookWithOneRowPerPatient()
+        public void ExportWritesAWorkbookWithOneRowPerInPatient()
         {
-            string mrn = AddPatient("Eva" + Tag, "Novak");
+            string mrn = AddPatient("Eva" + Tag, "Novak", "In Patient");
+            string outMrn = AddPatient("Otto" + Tag, "Novak");
             DataSet data = new DataSet();
             data.Tables.Add(PmsData.GetItems("AllInPatient"));
             string file = Path.Combine(Path.GetTempPath(), "pms-export-" + Tag + ".xls");
@@ -265,7 +266,8 @@ namespace PMS.Tests
             var rows = XDocument.Load(file).Descendants(ss + "Row")
                 .Select(r => r.Elements(ss + "Cell").Select(c => c.Value).ToList()).ToList();
             File.Delete(file);
-            Assert.Equal(PmsData.GetAllPatient().Rows.Count + 1, rows.Count);
+            Assert.Equal(PmsData.GetAllPatient().Select("Status = 'In Patient'").Length + 1, rows.Count);
+            Assert.DoesNotContain(rows, r => r[0] == outMrn);
             Assert.Equal(new[] { "MRN", "First Name", "Last Name" }, rows[0].Take(3));
             var patient = rows.Single(r => r[0] == mrn);
             Assert.Equal("Eva" + Tag, patient[1]);
