@@ -86,6 +86,11 @@ namespace Crownwood.Magic.Controls
             public void Remove(TabPage page)
             {
                 tabs.TabPages.Remove(page);
+                // Mono leaves hidden the page that is selected in the removed page's place.
+                if (tabs.SelectedTab != null)
+                {
+                    tabs.SelectedTab.Show();
+                }
             }
         }
     }

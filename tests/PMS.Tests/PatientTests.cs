@@ -208,7 +208,7 @@ namespace PMS.Tests
         [Fact]
         public void MainOpensAPatientByMrnOnceAndFreesItWhenTheTabCloses()
         {
-            string mrn = AddPatient("Tom" + Tag, "Reyes");
+            string mrn = AddPatient("Tom" + Tag, "Reyes"), other = AddPatient("Tim" + Tag, "Reyes");
             AccountData account = AccountData.GetInstance();
             account.Id = "1";
             account.FirstName = "Test";
@@ -234,22 +234,29 @@ namespace PMS.Tests
                     Assert.Equal(2, tabs.TabPages.Count);
                     Assert.Equal(mrn, tabs.SelectedTab.Tag);
 
-                    main.GetType().GetMethod("tabControl1_ClosePressed", BindingFlags.Instance | BindingFlags.NonPublic)
+                    Action close = () => main.GetType().GetMethod("tabControl1_ClosePressed", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(main, new object[] { tabs, EventArgs.Empty });
+                    close();
                     Assert.Equal(1, tabs.TabPages.Count);
                     Assert.DoesNotContain(mrn, account.OpenMRN);
 
                     WelcomePage welcome = Get<WelcomePage>(main, "control2");
                     Get<TextBox>(welcome, "txtMrn").Text = mrn;
                     welcome.OpenButton.PerformClick();
-                    Assert.Equal(2, tabs.TabPages.Count);
-                    main.GetType().GetMethod("tabControl1_ClosePressed", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(main, new object[] { tabs, EventArgs.Empty });
+                    box.Text = other;
+                    open.PerformClick();
+                    Assert.Equal(3, tabs.TabPages.Count);
+                    // Closing the middle tab shows the tab selected in its place at once.
+                    tabs.SelectedTab = tabs.TabPages[1];
+                    close();
+                    Assert.True(tabs.SelectedTab.Visible);
+                    close();
                 }
             });
 
             Assert.Equal(new[] { "Please enter valid MRN" }, messages);
             Assert.DoesNotContain(mrn, account.OpenMRN);
+            Assert.DoesNotContain(other, account.OpenMRN);
         }
 
         [Fact]
