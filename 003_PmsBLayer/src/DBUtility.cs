@@ -99,15 +99,14 @@ namespace PmsBLayer
                                     int newScriptversion = 0;
                                     if (int.TryParse(versions, out newScriptversion))
                                     {
-                                        if (intDBVersion <= newScriptversion)
+                                        // Every script newer than the database runs; its
+                                        // version is recorded only when the script succeeded.
+                                        if (intDBVersion < newScriptversion)
                                         {
-                                            PmsConnection.RunScript(FileName);
-                                            PmsData.InsertItem(Module.Version, newScriptversion.ToString());
-                                            return false;
-                                        }
-                                        else
-                                        {
-                                            return true;
+                                            if (PmsConnection.RunScript(FileName))
+                                            {
+                                                PmsData.InsertItem(Module.Version, newScriptversion.ToString());
+                                            }
                                         }
                                     }
                                 }

@@ -101,7 +101,7 @@ namespace PmsBLayer
                         regAppKey = regKey_Software.CreateSubKey("PMSVersion");
                         regAppKey.SetValue(subKey, Value);
                     }
-                    result = regAppKey.GetValue(subKey).ToString();
+                    result = regAppKey.GetValue(subKey, string.Empty).ToString();
 
                     return result;
                 }

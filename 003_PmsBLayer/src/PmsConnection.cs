@@ -86,6 +86,9 @@ namespace PmsBLayer
                             conn.Open();
                         }
                         command.Connection = conn;
+                        // The batches run in one transaction, committed only when all of them
+                        // have succeeded; closing the connection rolls back a failed script.
+                        command.Transaction = conn.BeginTransaction();
                         foreach (String commandStr in commandArr)
                         {
                             // Splitting can leave an empty trailing piece when the script ends
@@ -97,6 +100,7 @@ namespace PmsBLayer
                                 command.ExecuteNonQuery();
                             }
                         }
+                        command.Transaction.Commit();
                         // Overwriting the script with the marker makes the next call skip it (see
                         // the Contains check above), so each upgrade script runs only once. This
                         // happens only after every batch has succeeded.
@@ -107,6 +111,10 @@ namespace PmsBLayer
                     {
                         MessageBox.Show(ex.Number.ToString() + " " + ex.Message.ToString());
                         return false;
+                    }
+                    finally
+                    {
+                        conn.Close();
                     }
                 }
             }
@@ -176,8 +184,8 @@ namespace PmsBLayer
                 // VarChar is non-Unicode, so text outside the database code page can be altered
                 // when stored.
                 command.Parameters.Add(nameOne, SqlDbType.VarChar).Value = valueOne;
-                command.ExecuteNonQuery();
                 command.CommandTimeout = 600;
+                command.ExecuteNonQuery();
                 conn.Close();
             }
             catch (Exception ex)

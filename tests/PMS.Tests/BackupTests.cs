@@ -108,6 +108,9 @@ namespace PMS.Tests
         {
             string user = "main" + unique;
             PmsData.InsertDoctor("Main" + unique, "Backup", string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, user, "pw", "Admin");
+            // Both read the kept file as sign-out and closing do, also before any file was kept.
+            Registry.CurrentUser.CreateSubKey("Software\\PMSVersion").DeleteValue("PMS", false);
+            Assert.Equal(string.Empty, PmsBackup.RegistrySettings("PMS", string.Empty));
             PmsBackup.RegistrySettings("PMS", file);
             AccountData.GetInstance().Status = "Admin";
             bool signOutWrote = false;

@@ -1,6 +1,13 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using MySqlConnector;
 using PmsBLayer;
 using Xunit;
+using Module = PmsBLayer.Module;
 
 namespace PMS.Tests
 {
@@ -26,6 +33,54 @@ namespace PMS.Tests
 
             Assert.Equal(new[] { "CREATE TABLE A (Id INT)\r\n", "CREATE TABLE B (Id INT)\r\n", "" }, crlf);
             Assert.Single(lf);
+        }
+
+        private static List<string> Column(string text)
+        {
+            List<string> values = new List<string>();
+            using (MySqlConnection conn = new MySqlConnection(PmsConnection.getConnectionString()))
+            {
+                conn.Open();
+                using (MySqlDataReader reader = new MySqlCommand(text, conn).ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        values.Add(reader[0].ToString());
+                    }
+                }
+            }
+            return values;
+        }
+
+        [Fact]
+        public void StartRunsEachUpdateScriptNewerThanTheDatabaseOnceAndRecordsTheGoodOnes()
+        {
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\PMSData\Script";
+            Directory.CreateDirectory(folder);
+            foreach (int version in new[] { 1, 2, 3, 4 })
+            {
+                File.WriteAllText(folder + @"\PMSScript_" + version + ".sql", "CREATE TABLE IF NOT EXISTS ScriptRun (Version VARCHAR(20))\r\nGO\r\nINSERT INTO ScriptRun VALUES ('" + version + "')\r\n");
+            }
+            File.WriteAllText(folder + @"\PMSScript_5.sql", "not a statement\r\n");
+            int lastRow = Column("SELECT MAX(Id) FROM Version").Select(int.Parse).Single();
+
+            try
+            {
+                List<string> boxes = FormDriver.Run(() => typeof(DBUtility).GetMethod("IsNewDBVersion", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "2" }));
+
+                Assert.Single(boxes);
+                Assert.Equal(new[] { "3", "4" }, Column("SELECT Version FROM ScriptRun ORDER BY Version"));
+                Assert.Equal(new[] { "3", "4" }, Column("SELECT Version FROM Version WHERE Id > " + lastRow + " ORDER BY Version"));
+                Assert.Equal("/**Updated**/", File.ReadAllText(folder + @"\PMSScript_4.sql"));
+                Assert.Equal("not a statement\r\n", File.ReadAllText(folder + @"\PMSScript_5.sql"));
+            }
+            finally
+            {
+                foreach (int version in new[] { 1, 2, 3, 4, 5 })
+                {
+                    File.Delete(folder + @"\PMSScript_" + version + ".sql");
+                }
+            }
         }
     }
 }
