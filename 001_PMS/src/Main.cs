@@ -295,7 +295,7 @@ namespace PMS
                     int tabindex = PmsBLayer.AccountData.GetInstance().OpenMRN.IndexOf(mrn);
                     // This bound check keeps a stale OpenMRN entry from indexing past the last tab
                     // page. A list index of 2, for example, needs at least 4 pages.
-                    if (tabControl1.TabPages.Count >= tabindex + 1)
+                    if (tabControl1.TabPages.Count > tabindex + 1)
                     {
                         tabControl1.TabPages[tabindex + 1].Selected = true;
                     }

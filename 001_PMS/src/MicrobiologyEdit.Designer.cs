@@ -103,10 +103,14 @@ namespace PMS
                 {
                     PmsData.UpdatePatientPathology(strDate, textResult.Text, patientMicrobiologyId);
                 }
+                this.IsUpdate = true;
+                MessageBox.Show(PMSMessage.UpdatedSuccessfully, PMSMessage.Title);
+                this.Close();
             }
-            this.IsUpdate = true;
-            MessageBox.Show(PMSMessage.UpdatedSuccessfully, PMSMessage.Title);
-            this.Close();
+            else
+            {
+                MessageBox.Show(PMSMessage.EnterAll, PMSMessage.Title);
+            }
         }
 
         protected override void Dispose(bool disposing)

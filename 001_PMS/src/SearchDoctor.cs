@@ -368,7 +368,10 @@ namespace PMS
                     {
                         // ShowDialog blocks until the profile closes, so the reload sees any
                         // edits.
-                        new DoctorProfile(dGridDoctor[0, e.RowIndex].Value.ToString(), Mode.Edit).ShowDialog();
+                        using (DoctorProfile profile = new DoctorProfile(dGridDoctor[0, e.RowIndex].Value.ToString(), Mode.Edit))
+                        {
+                            profile.ShowDialog();
+                        }
                         loadDoctorGrid();
                     }
                 }

@@ -363,7 +363,7 @@ namespace PMS
                                                 cmb.ValueMember = "DataTypeValueId";
                                                 // The placeholder must be selected before the stored
                                                 // text is applied, so a value that is not in the
-                                                // list stays on "<Select>".
+                                                // list, or no stored value, stays on "<Select>".
                                                 cmb.SelectedValue = 0;
 
                                                 // For editing patient signs
@@ -371,7 +371,7 @@ namespace PMS
                                                 {
                                                     string value = string.Empty;
                                                     paramValues.TryGetValue(dr.ItemArray[0].ToString(), out value);
-                                                    cmb.Text = value;
+                                                    cmb.Text = value ?? string.Empty;
                                                 }
 
                                                 Label lbl = new Label();

@@ -391,6 +391,7 @@ namespace PMS
                     DataTable graphTable = gArray[0] as DataTable;
                     Graph graphForm = new Graph(graphTable, gArray[1].ToString());
                     graphForm.ShowDialog();
+                    graphForm.Dispose();
                 }
             }
         }
@@ -411,7 +412,10 @@ namespace PMS
                 {
                     if(gridView[0, e.RowIndex].Value.ToString()!=null)
                     {
-                        new Note(entry, gridView[0, e.RowIndex].Value.ToString()).ShowDialog();
+                        using (Note note = new Note(entry, gridView[0, e.RowIndex].Value.ToString()))
+                        {
+                            note.ShowDialog();
+                        }
                         // Reloads after the editor closes so changes show; plan and note loading
                         // read the session id field, not this argument.
                         showGrid(id);
@@ -425,7 +429,10 @@ namespace PMS
                 {
                     if (gridView[0, e.RowIndex].Value.ToString() != null)
                     {
-                        new Medication(gridView[0, e.RowIndex].Value.ToString(), Mode.Edit).ShowDialog();
+                        using (Medication medication = new Medication(gridView[0, e.RowIndex].Value.ToString(), Mode.Edit))
+                        {
+                            medication.ShowDialog();
+                        }
                         // The medication branch ignores the argument, so an empty string is enough
                         // to reload.
                         showGrid(string.Empty);

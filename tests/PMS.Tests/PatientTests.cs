@@ -251,6 +251,12 @@ namespace PMS.Tests
                     close();
                     Assert.True(tabs.SelectedTab.Visible);
                     close();
+                    // An MRN left in the list without its tab opens nothing.
+                    account.OpenMRN.Add(mrn);
+                    box.Text = mrn;
+                    open.PerformClick();
+                    Assert.Equal(1, tabs.TabPages.Count);
+                    account.OpenMRN.Remove(mrn);
                 }
             });
 

@@ -163,11 +163,13 @@ namespace PMS.Tests
                 FormDriver.OnDialog = view => Fill(view, "80", "", "Neg");
                 Click(form, "AddValues");
                 Click(form, "AddValues");
+                // A list parameter added after the sign was recorded has no value in it.
+                PmsData.InsertSignAndTest("SignParameter", sign, "Grade", IdOf(PmsData.GetItems("AllDataType"), "List Vitals " + u));
                 DataGridView grid = Get<DataGridView>(form, "dGridParameters");
                 FormDriver.OnDialog = view =>
                 {
                     Control.ControlCollection inputs = Get<CustomPanel>(view, "pmsPanel").Controls;
-                    before = inputs.OfType<PMSNumericTextBox>().Single().NumericText + " " + inputs.OfType<ComboBox>().Single().Text;
+                    before = inputs.OfType<PMSNumericTextBox>().Single().NumericText + " " + string.Join(" ", inputs.OfType<ComboBox>().Select(c => c.Text));
                     Get<DateTimePicker>(view, "dateSign").Value = new DateTime(2026, 3, 5);
                     Fill(view, "90", "warm", "Neg");
                 };
@@ -181,7 +183,7 @@ namespace PMS.Tests
             }, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.Yes);
 
             Assert.Equal(new[] { "Added Successfully", "The given signs are already added", "Updated Successfully", "Are you sure you want to delete ?" }, texts);
-            Assert.Equal("80 Neg", before);
+            Assert.Equal("80 Neg <Select>", before);
             Assert.Equal(0, PmsData.LoadByIteam("LoadSignValues", session).Rows.Count);
         }
 

@@ -146,9 +146,11 @@ namespace PMS.Tests
             Module[] lists = { Module.Microbiology, Module.Pathology, Module.Radiology, Module.Surgery, Module.InterventionalProcedure, Module.Endoscopy };
             string[] items = lists.Select(Item).ToArray();
             string[] texts = { "Result", "Findings", "Findings", "Operative notes", "Operative notes", "Result" };
-            // MicrobiologyEdit changes microbiology and pathology.
+            // MicrobiologyEdit changes microbiology and pathology; an empty result is refused.
             FormDriver.OnDialog = d =>
             {
+                Get<TextBox>(d, "textResult").Text = string.Empty;
+                Click(d, "btnUpdate");
                 Get<TextBox>(d, "textResult").Text = "changed";
                 Click(d, "btnUpdate");
             };
@@ -170,7 +172,7 @@ namespace PMS.Tests
                 }
             });
 
-            Assert.Equal(new[] { "Updated Successfully", "Updated Successfully" }, boxes);
+            Assert.Equal(new[] { "Please enter all fields", "Updated Successfully", "Please enter all fields", "Updated Successfully" }, boxes);
             string[] keys = { "PatientMicrobiology", "PatientPathology", "PatientRadiology", "PatientSurgery", "PatientInterventional", "PatientEndoscopy" };
             for (int k = 0; k < 6; k++)
             {
