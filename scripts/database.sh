@@ -2,7 +2,7 @@
 # Starts the MariaDB server that stands in for SQL Server, with its data in .data/ of the checkout
 # (ignored by git), on 127.0.0.1:3307. Creates the PMS database, an empty master database (the
 # restore changes to it first) and PMS_test for the tests, the user pms, and loads the schema
-# files of 003_PmsBLayer/db in order into PMS and PMS_test (made anew with --fresh-test, as
+# files of PmsBLayer/db in order into PMS and PMS_test (made anew with --fresh-test, as
 # scripts/test.sh asks). Installs MariaDB when it is missing.
 set -eu
 top=$(cd "$(dirname "$0")/.." && pwd)
@@ -34,7 +34,7 @@ sql -e "CREATE DATABASE IF NOT EXISTS master;
 [ "${1:-}" = --fresh-test ] && sql -e "DROP DATABASE IF EXISTS PMS_test"
 for db in PMS PMS_test; do
   sql -e "CREATE DATABASE IF NOT EXISTS $db"
-  for f in "$top"/003_PmsBLayer/db/*.sql; do
+  for f in "$top"/PmsBLayer/db/*.sql; do
     sql "$db" < "$f"
   done
 done

@@ -3,6 +3,6 @@
 set -eu
 top=$(cd "$(dirname "$0")/.." && pwd)
 bash "$top/scripts/database.sh"
-dotnet build "$top/001_PMS/PMS.csproj" -v q -nologo >/dev/null
-cd "$top/001_PMS/bin/Debug"
+dotnet build "$top/PMS/PMS.csproj" -v q -nologo >/dev/null
+cd "$top/PMS/bin/Debug"
 MONO_IOMAP=all exec mono PMS.exe "$@"
