@@ -63,9 +63,8 @@ END //
 CREATE OR REPLACE PROCEDURE LoadItemByID(IN Module VARCHAR(100), IN FirstId VARCHAR(100))
 BEGIN
     -- settings
-    -- a master item in use (a row keeps it). The uses by patients' records of Diagnosis,
-    -- Microbiology, Medication, Surgery, Endoscopy, Pathology, Radiology, InterventionalProcedure,
-    -- Symptom, TestMaster and SignMaster come with the issues that add those records.
+    -- a master item in use (a row keeps it); its uses by patients' records follow in the
+    -- sections below.
     IF Module = 'Occupation' THEN
         SELECT OccupationId FROM Patient WHERE OccupationId = FirstId LIMIT 1;
     END IF;
@@ -365,8 +364,6 @@ BEGIN
     IF Item = 'Symptom' THEN
         SELECT SymptomId FROM Symptom WHERE Symptom = name AND SymptomCategoryId = nameTwo;
     END IF;
-    -- CheckPatientParameterId and CheckPatientSignParameterId (a parameter whose values patients'
-    -- records hold cannot change) come with the tests issue, which adds those records.
     -- tests, signs, medication, notes
     -- a test (sign) parameter that patients' records hold values of
     IF Item = 'CheckPatientParameterId' THEN
