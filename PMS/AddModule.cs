@@ -160,7 +160,7 @@ namespace PMS
                 MessageBox.Show(PMSMessage.EnterAll, PMSMessage.Title);
                 return;
             }
-            if (!PmsData.IsAlreadyAvailable(moduleStat.ToString(), name, string.Empty))
+            if (!PmsData.IsNew(moduleStat.ToString(), name, string.Empty))
             {
                 MessageBox.Show(name + PMSMessage.IsAlreadyAvailable, PMSMessage.Title);
                 return;

@@ -188,7 +188,7 @@ namespace PMS
         private void loadValues()
         {
             string id = cmbDataType.SelectedValue == null ? string.Empty : cmbDataType.SelectedValue.ToString();
-            dGridValues.DataSource = PmsData.LoadByIteam("DataTypeValue", id);
+            dGridValues.DataSource = PmsData.LoadByItem("DataTypeValue", id);
             dGridValues.Columns[0].Visible = false;
             dGridValues.Columns[1].Visible = false;
         }
@@ -206,7 +206,7 @@ namespace PMS
                 MessageBox.Show(PMSMessage.EnterAll, PMSMessage.Title);
                 return;
             }
-            if (!PmsData.IsAlreadyAvailable("DataType", name, string.Empty))
+            if (!PmsData.IsNew("DataType", name, string.Empty))
             {
                 MessageBox.Show(name + PMSMessage.IsAlreadyAvailable, PMSMessage.Title);
                 return;

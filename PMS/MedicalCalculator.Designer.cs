@@ -176,7 +176,7 @@ namespace PMS
 
                 if (cbx != null)
                 {
-                    DataTable dt = PmsData.GetChildPug(cp);
+                    DataTable dt = PmsData.GetChildPugh(cp);
                     cbx.DataSource = dt;
                     cbx.DisplayMember = "Name";
                     cbx.ValueMember = "Point";

@@ -47,7 +47,7 @@ namespace PMS
                 this.Text = "Edit medication";
                 btnSave.Text = "Update";
                 cmbMedication.Enabled = txtDose.Enabled = txtRoute.Enabled = btnAddMedication.Enabled = false;
-                DataTable dt = PmsData.LoadByIteam("PatientMedicationId", id);
+                DataTable dt = PmsData.LoadByItem("PatientMedicationId", id);
                 if (dt.Rows.Count > 0)
                 {
                     DataRow row = dt.Rows[0];

@@ -61,7 +61,7 @@ namespace PMS
             {
                 if (moduleStat == Module.Microbiology)
                 {
-                    DataTable dt = PmsData.LoadByIteam("LoadPatientMicrobiologyId", id);
+                    DataTable dt = PmsData.LoadByItem("LoadPatientMicrobiologyId", id);
                     if (dt.Rows.Count > 0)
                     {
                         txtName.DataBindings.Add("Text", dt, "Microbiology");
@@ -72,7 +72,7 @@ namespace PMS
                 }
                 if (moduleStat == Module.Pathology)
                 {
-                    DataTable dt = PmsData.LoadByIteam("LoadPatientPathologyId", id);
+                    DataTable dt = PmsData.LoadByItem("LoadPatientPathologyId", id);
                     if (dt.Rows.Count > 0)
                     {
                         txtName.DataBindings.Add("Text", dt, "Pathology");

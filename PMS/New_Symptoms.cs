@@ -231,7 +231,7 @@ namespace PMS
         private void loadSymptoms()
         {
             // A category's symptoms are also what keeps it from being removed.
-            dGridSymptom.DataSource = PmsData.LoadByIteam("SymptomCategory", categoryId());
+            dGridSymptom.DataSource = PmsData.LoadByItem("SymptomCategory", categoryId());
             dGridSymptom.Columns[1].Visible = false;
             dGridSymptom.Columns[2].ReadOnly = true;
         }
@@ -249,7 +249,7 @@ namespace PMS
                 MessageBox.Show(PMSMessage.EnterAll, PMSMessage.Title);
                 return;
             }
-            if (!PmsData.IsAlreadyAvailable("SymptomCategory", category, string.Empty))
+            if (!PmsData.IsNew("SymptomCategory", category, string.Empty))
             {
                 MessageBox.Show(category + PMSMessage.IsAlreadyAvailable, PMSMessage.Title);
                 return;
@@ -272,7 +272,7 @@ namespace PMS
                 MessageBox.Show(PMSMessage.EnterAll, PMSMessage.Title);
                 return;
             }
-            if (!PmsData.IsAlreadyAvailable("Symptom", symptom, categoryId()))
+            if (!PmsData.IsNew("Symptom", symptom, categoryId()))
             {
                 MessageBox.Show(symptom + PMSMessage.IsAlreadyAvailable, PMSMessage.Title);
                 return;

@@ -31,7 +31,7 @@ namespace PMS
             if (entry == Entry.Edit_Note || entry == Entry.Edit_Plan)
             {
                 btnSave.Text = "Update";
-                DataTable dt = PmsData.LoadByIteam("NoteId", id);
+                DataTable dt = PmsData.LoadByItem("NoteId", id);
                 if (dt.Rows.Count > 0)
                 {
                     if (dt.Rows[0]["NoteDate"] != DBNull.Value)

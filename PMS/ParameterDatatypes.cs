@@ -169,7 +169,7 @@ namespace PMS
                 callProc = "SignParameterUsingParameterId";
                 tableName = "SignParameters";
             }
-            DataTable getParameter = PmsData.LoadByIteam(callProc, parameterId);
+            DataTable getParameter = PmsData.LoadByItem(callProc, parameterId);
             if (getParameter.Rows.Count > 0)
             {
 
@@ -208,7 +208,7 @@ namespace PMS
             // Sign parameters read their values through their own procedure; every other module
             // uses the test procedure.
             if (moduleStat == Module.Sign)  { callProc = "SignParameterDataTypeValue"; }
-            DataTable getDTypeData = PmsData.LoadByIteam(callProc, parameterId);           
+            DataTable getDTypeData = PmsData.LoadByItem(callProc, parameterId);           
             dGridDataType.DataSource = getDTypeData;
             dGridDataType.Columns[0].Width = 340;
         }
@@ -219,7 +219,7 @@ namespace PMS
             if (moduleStat == Module.Sign) { callProc = "CheckPatientSignParameterId"; }
             // The update goes ahead only when this check returns true; otherwise the parameter is
             // reported as in use by patient records and nothing is saved.
-            if (PmsData.IsAlreadyAvailable(callProc, Id, string.Empty))
+            if (PmsData.IsNew(callProc, Id, string.Empty))
             {
                 // A null selection falls through with no message.
                 if (cmbDatatype.SelectedValue != null)

@@ -14,7 +14,7 @@ namespace PMS
     /// </summary>
     public class PatientSession : UserControl
     {
-        // Per clinical kind: the module key of its entries (LoadByIteam, RemoveData), its master
+        // Per clinical kind: the module key of its entries (LoadByItem, RemoveData), its master
         // list, the label of its text, and which of Done by, Body site, Indication, Complication
         // it has (a letter each, '-' for none).
         private static readonly string[,] kinds = {
@@ -639,7 +639,7 @@ namespace PMS
         /// </summary>
         private void loadSessions()
         {
-            dGridSession.DataSource = PmsData.GetSeesionByMrn(mrn);
+            dGridSession.DataSource = PmsData.GetSessionByMrn(mrn);
             dGridSession.Columns["Id"].Visible = false;
             dGridSession.Columns["DiagnosisIdOne"].Visible = false;
             dGridSession.Columns["DiagnosisIdTwo"].Visible = false;
@@ -758,7 +758,7 @@ namespace PMS
                 return;
             }
             // clmnRemove stays first: the row id is column 1 and the date column 3, as RemoveData reads them.
-            dGridEntry.DataSource = PmsData.LoadByIteam(kinds[cmbKind.SelectedIndex, 0], sessionId);
+            dGridEntry.DataSource = PmsData.LoadByItem(kinds[cmbKind.SelectedIndex, 0], sessionId);
             dGridEntry.Columns[1].Visible = false;
             foreach (DataGridViewColumn column in dGridEntry.Columns)
             {
@@ -792,7 +792,7 @@ namespace PMS
             switch (cmbKind.SelectedIndex)
             {
                 case 0:
-                    if (!PmsData.IsAlreadyAvailable("PatientSymptom", item, sessionId, day))
+                    if (!PmsData.IsNew("PatientSymptom", item, sessionId, day))
                     {
                         MessageBox.Show(cmbItem.Text + PMSMessage.IsAlreadyAvailable, PMSMessage.Title);
                         return;
@@ -839,7 +839,7 @@ namespace PMS
                     new MicrobiologyEdit(Module.Pathology, id).ShowDialog();
                     break;
                 case 3:
-                    PmsData.UpdatRadiology(id, txtBodySite.Text, txtIndication.Text, txtText.Text, day);
+                    PmsData.UpdateRadiology(id, txtBodySite.Text, txtIndication.Text, txtText.Text, day);
                     break;
                 case 4:
                     PmsData.UpdatePatientSurgery(id, day, txtDoneBy.Text, txtText.Text, txtComplication.Text);

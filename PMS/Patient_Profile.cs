@@ -878,7 +878,7 @@ namespace PMS
             string dateOfAdd = string.Format("{0:dd/MMMM/yyyy}", dtpDateOfAdd.Value);
             if (mode == Mode.New)
             {
-                if (PmsData.InserPatientProfile(txtMrn.Text, txtFirstName.Text.Trim(), txtLastName.Text.Trim(), dob, txtNationalId.Text.Trim(),
+                if (PmsData.InsertPatientProfile(txtMrn.Text, txtFirstName.Text.Trim(), txtLastName.Text.Trim(), dob, txtNationalId.Text.Trim(),
                     selected(cmbOccupation), cmbMartialStatus.Text, txtChildren.NumericText, txtMobile.Text.Trim(), txtTelephone.Text.Trim(),
                     txtEmail.Text.Trim(), selected(cmbCountry), txtAddress.Text.Trim(), cmbGender.Text, cmbBloodGroup.Text, txtHeight.NumericText,
                     txtWeight.NumericText, txtEname.Text.Trim(), txtErelationship.Text.Trim(), txtEmobile.Text.Trim(), txtEtelephone.Text.Trim(),

@@ -250,7 +250,7 @@ namespace PMS
 
         private void loadParameters()
         {
-            dGridParameters.DataSource = PmsData.LoadByIteam(moduleStat.ToString() + "Parameter", selectedId());
+            dGridParameters.DataSource = PmsData.LoadByItem(moduleStat.ToString() + "Parameter", selectedId());
             if (dGridParameters.Columns.Count > 0)
             {
                 dGridParameters.Columns[0].Visible = false;
@@ -270,7 +270,7 @@ namespace PMS
                 MessageBox.Show(PMSMessage.EnterAll, PMSMessage.Title);
                 return;
             }
-            if (!PmsData.IsAlreadyAvailable(moduleStat.ToString(), name, string.Empty))
+            if (!PmsData.IsNew(moduleStat.ToString(), name, string.Empty))
             {
                 MessageBox.Show(name + PMSMessage.IsAlreadyAvailable, PMSMessage.Title);
                 return;
@@ -302,7 +302,7 @@ namespace PMS
                 MessageBox.Show(PMSMessage.EnterAll, PMSMessage.Title);
                 return;
             }
-            if (!PmsData.IsAlreadyAvailable(moduleStat.ToString() + "Parameter", parameter, id))
+            if (!PmsData.IsNew(moduleStat.ToString() + "Parameter", parameter, id))
             {
                 MessageBox.Show(parameter + PMSMessage.IsAlreadyAvailable, PMSMessage.Title);
                 return;

@@ -73,7 +73,7 @@ namespace PMS
         private void loadParameterValues(string PatinetSignId)
         {
             paramValues = new Dictionary<string, string>();
-            DataTable dt = PmsData.LoadByIteam("LoadParameterValues", PatinetSignId);
+            DataTable dt = PmsData.LoadByItem("LoadParameterValues", PatinetSignId);
             if (dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)
@@ -240,14 +240,14 @@ namespace PMS
                     procParamDataType = "SignParameterWithDataType";
                 }
 
-                DataTable checkData = PmsData.LoadByIteam(procDataType, id);
+                DataTable checkData = PmsData.LoadByItem(procDataType, id);
                 if (checkData.Rows.Count > 0)
                 {
                     // "NoDataType" means the test has several parameters, each with its own type.
                     // Any other value is a single data type id, with its display name in column 1.
                     if (checkData.Rows[0].ItemArray[0].ToString() == "NoDataType")
                     {
-                        DataTable paramDataType = PmsData.LoadByIteam(procParamDataType, id);
+                        DataTable paramDataType = PmsData.LoadByItem(procParamDataType, id);
                         if (paramDataType.Rows.Count > 0)
                         {
                             // Inputs are added in the same row order that btnAdd_Click reads
@@ -255,7 +255,7 @@ namespace PMS
                             // this order must stay the same in both places.
                             foreach (DataRow dr in paramDataType.Rows)
                             {
-                                DataTable data = PmsData.LoadByIteam("FindDataType", dr.ItemArray[2].ToString());
+                                DataTable data = PmsData.LoadByItem("FindDataType", dr.ItemArray[2].ToString());
 
                                 if (data.Rows != null)
                                 {
@@ -335,7 +335,7 @@ namespace PMS
                                             labelPoint += 26;
                                         }
 
-                                        DataTable dataType = PmsData.LoadByIteam("DataTypeValue", data.Rows[0].ItemArray[0].ToString());
+                                        DataTable dataType = PmsData.LoadByItem("DataTypeValue", data.Rows[0].ItemArray[0].ToString());
                                         if (dataType.Rows != null)
                                         {
                                             if (dataType.Rows.Count > 0)
@@ -408,7 +408,7 @@ namespace PMS
                             lbl.Text = checkData.Rows[0].ItemArray[1].ToString() + " :";
                             pmsPanel.Controls.Add(lbl);
 
-                            DataTable data = PmsData.LoadByIteam("FindDataType", dataTypeId);
+                            DataTable data = PmsData.LoadByItem("FindDataType", dataTypeId);
                             if (data.Rows != null)
                             {
                                 if (data.Rows.Count > 0)
@@ -446,7 +446,7 @@ namespace PMS
                                         labelPoint += 26;
                                     }
 
-                                    DataTable dataType = PmsData.LoadByIteam("DataTypeValue", data.Rows[0].ItemArray[0].ToString());
+                                    DataTable dataType = PmsData.LoadByItem("DataTypeValue", data.Rows[0].ItemArray[0].ToString());
                                     if (dataType.Rows != null)
                                     {
                                         if (dataType.Rows.Count > 0)
@@ -508,12 +508,12 @@ namespace PMS
                         procDataType = "CheckTestDataTypeSign";
                         procParamDataType = "SignParameterWithDataType";
                     }
-                    DataTable checkData = PmsData.LoadByIteam(procDataType, idTest);
+                    DataTable checkData = PmsData.LoadByItem(procDataType, idTest);
                     if (checkData.Rows.Count > 0)
                     {
                         if (checkData.Rows[0].ItemArray[0].ToString() == "NoDataType")
                         {
-                            DataTable paramDataType = PmsData.LoadByIteam(procParamDataType, idTest);
+                            DataTable paramDataType = PmsData.LoadByItem(procParamDataType, idTest);
                             if (paramDataType.Rows.Count > 0)
                             {
                                 foreach (DataRow dr in paramDataType.Rows)
@@ -593,13 +593,13 @@ namespace PMS
                     // if test
                     if (moduleStat == Module.Test)
                     {
-                        paientTestId = PmsData.InsertPatentTestInfo(session, testDate, idTest);
+                        paientTestId = PmsData.InsertPatientTestInfo(session, testDate, idTest);
                     }
 
                     // if sign
                     if (moduleStat == Module.Sign)
                     {
-                        paientTestId = PmsData.InsertPatentSignInfo(session, testDate, idTest);
+                        paientTestId = PmsData.InsertPatientSignInfo(session, testDate, idTest);
                     }
 
                     // For editing patient signs

@@ -380,7 +380,7 @@ namespace PMS
                     }
                     // A false result here is taken to mean the item is already recorded for this
                     // session and date, which blocks the entry.
-                    if (!PmsData.IsAlreadyAvailable(table, cmbTest.SelectedValue.ToString(), session, date))
+                    if (!PmsData.IsNew(table, cmbTest.SelectedValue.ToString(), session, date))
                     {
                         MessageBox.Show("The given " + message +"are already added", PMSMessage.Title);
                         return;
@@ -417,7 +417,7 @@ namespace PMS
 
         private void loadAllSignValue()
         {
-            dGridParameters.DataSource = PmsData.LoadByIteam("LoadSignValues", session);
+            dGridParameters.DataSource = PmsData.LoadByItem("LoadSignValues", session);
             // Columns 1 and 2 hold ids that the handlers read but users should not see.
             dGridParameters.Columns[1].Visible = false;
             dGridParameters.Columns[2].Visible = false;

@@ -145,7 +145,7 @@ namespace PMS
         {
             if(moduleState==Module.Medication )
             {
-                grdData = PmsData.LoadByIteam("PatientMedication", id);
+                grdData = PmsData.LoadByItem("PatientMedication", id);
                 gridView.DataSource = grdData;
 
                 gridView.Columns[0].Visible = false;
@@ -180,7 +180,7 @@ namespace PMS
                     {
                         if (id != string.Empty)
                         {
-                            DataTable dataPlan = PmsData.LoadByIteam("PlanSessionId", id);
+                            DataTable dataPlan = PmsData.LoadByItem("PlanSessionId", id);
                             gridView.DataSource = dataPlan;
 
                             gridView.Columns[0].Visible = false;
@@ -209,7 +209,7 @@ namespace PMS
                     {
                         if (id != string.Empty)
                         {
-                            gridView.DataSource = PmsData.LoadByIteam("NoteSessionId", id);
+                            gridView.DataSource = PmsData.LoadByItem("NoteSessionId", id);
 
                             gridView.Columns[0].Visible = false;
                             gridView.Columns[3].DefaultCellStyle.ForeColor = Color.Blue;
@@ -246,7 +246,7 @@ namespace PMS
                 bool firstRow = false;
                 bool firstInsert = false;
 
-                DataTable tableTest = PmsData.LoadByIteam("TestParameter", testId);
+                DataTable tableTest = PmsData.LoadByItem("TestParameter", testId);
                 if (tableTest.Rows != null)
                 {
                     DataColumn dc = new DataColumn();

@@ -1156,7 +1156,7 @@ namespace PmsBLayer
         /// Unlike the insert overload, an empty stop date is not mapped to NULL here, so both dates
         /// must convert to DateTime.
         /// </summary>
-        internal static void InssertTwodate(string Procedure, string PatientMedicationId, 
+        internal static void InsertTwoDates(string Procedure, string PatientMedicationId, 
             string PatientMedicationIdVal, string Frequency, string FrequencyVal, string DateStatus,
             string DateStatusVal, string MedicationDate, string MedicationDateVal,
             string MedicationStopDate, string MedicationStopDateVal)

@@ -349,9 +349,9 @@ namespace PmsBLayer
         }
 
         /// <summary>
-        /// Get Child Pug
+        /// Get Child-Pugh score items
         /// </summary>
-        public static DataTable GetChildPug(ChildPugh Type)
+        public static DataTable GetChildPugh(ChildPugh Type)
         {
             return PmsConnection.GetData(GET_APACHESCORE, Type.ToString(), "@Type");
         }
@@ -432,7 +432,7 @@ namespace PmsBLayer
         /// <param name="Indication"></param>
         /// <param name="Findings"></param>
         /// <param name="RadiologyDate"></param>
-        public static void UpdatRadiology(string Id, string BodySite, string Indication, string Findings, string RadiologyDate)
+        public static void UpdateRadiology(string Id, string BodySite, string Indication, string Findings, string RadiologyDate)
         {
             PmsConnection.InsertItemWithDate(UPDATE_RADIOLOGY, Id, "@Id", BodySite, "@BodySite", Indication, "@Indication", Findings, "@Findings", RadiologyDate, "@RadiologyDate");
         }
@@ -543,7 +543,7 @@ namespace PmsBLayer
         {
             // The medication update goes through the two-date helper because it carries both a
             // start date and a stop date.
-            PmsConnection.InssertTwodate(UPDATE_PATIENT_MEDI, PatientMedicationId, "@PatientMedicationId", Frequency, "@Frequency", DateStatus, "@DateStatus", MedicationDate, "@MedicationDate", MedicationStopDate, "@MedicationStopDate");
+            PmsConnection.InsertTwoDates(UPDATE_PATIENT_MEDI, PatientMedicationId, "@PatientMedicationId", Frequency, "@Frequency", DateStatus, "@DateStatus", MedicationDate, "@MedicationDate", MedicationStopDate, "@MedicationStopDate");
         }
 
         public static void UpdatePatientMicrobiology(string Session, string PatientMicrobiologyId, string Result, string MicrobiologyDate, string BodySite)
@@ -629,7 +629,7 @@ namespace PmsBLayer
         /// <param name="SessionId">Current SessionId</param>
         /// <param name="PatientTestDate">Date and Time at which Patient Tested</param>
         /// <param name="TestId">TestId</param>
-        public static string InsertPatentTestInfo(string SessionId, string PatientTestDate, string TestId)
+        public static string InsertPatientTestInfo(string SessionId, string PatientTestDate, string TestId)
         {
             // Returns the id of the new row as reported by the connection layer, so later
             // parameter values can be linked to this test.
@@ -642,7 +642,7 @@ namespace PmsBLayer
         /// <param name="SessionId">Current SessionId</param>
         /// <param name="PatientSignDate">Date and Time at which Patient Signed</param>
         /// <param name="SignId">SignId</param>
-        public static string InsertPatentSignInfo(string SessionId, string PatientSignDate, string SignId)
+        public static string InsertPatientSignInfo(string SessionId, string PatientSignDate, string SignId)
         {
             // Returns the id of the new row so later parameter values can be linked to this sign.
             return PmsConnection.InsertAndReturnsId(INSERT_PATIENT_SIGN, SessionId, "@SessionId", PatientSignDate, "@PatientSignDate", SignId, "@SignId");
@@ -689,7 +689,7 @@ namespace PmsBLayer
             return PmsConnection.GetData(GET_SPECIALIZATION_BY_ID, id, "@id");
         }
 
-        public static DataTable GetSeesionByMrn(string mrn)
+        public static DataTable GetSessionByMrn(string mrn)
         {
             return PmsConnection.GetData(GET_SESSION_BY_MRN, mrn, "Id");
         }
@@ -738,17 +738,17 @@ namespace PmsBLayer
         #region "Check Data and Password Updation"
 
         /// <summary>
-        /// Used before a delete: any row returned means the item is still referenced.
+        /// The rows of one module key for one id; for a master item, any row means it is still in use.
         /// </summary>
-        public static DataTable LoadByIteam(string module, string firstId)
+        public static DataTable LoadByItem(string module, string firstId)
         {
             return PmsConnection.GetData(LOAD_ITEM_BY_ID, module, "@Module", firstId, "@FirstId");
         }
 
         /// <summary>
-        /// Check If a diagnosis is already present or not
+        /// True when no such item is there yet
         /// </summary>
-        public static bool IsAlreadyAvailable(string item, string name, string nameTwo)
+        public static bool IsNew(string item, string name, string nameTwo)
         {
             DataTable dt = PmsConnection.GetData(IS_ALREADY_AVAIL, item, "@Item", name, "@name", nameTwo, "@nameTwo");
             if (dt.Rows.Count > 0)
@@ -762,9 +762,9 @@ namespace PmsBLayer
         }
 
         /// <summary>
-        /// Check If a diagnosis is already present or not with DateTime
+        /// True when no such item is there yet on that date
         /// </summary>
-        public static bool IsAlreadyAvailable(string item, string name, string nameTwo, string dateSymptom)
+        public static bool IsNew(string item, string name, string nameTwo, string dateSymptom)
         {
             DataTable dt = PmsConnection.GetData(IS_ALREADY_AVAILABLE_WITHDATE, item, "@item", name, "@name", nameTwo, "@nameTwo", dateSymptom, "@dateSymptom");
             if (dt.Rows.Count > 0)
@@ -815,7 +815,7 @@ namespace PmsBLayer
         /// <summary>
         /// Insert Patient Profile
         /// </summary>
-        public static int InserPatientProfile(string mrn, string FirstName, string LastName, string DOB, string NationalId, string OccupationId, string MartialStatus, string Children, string Mobile, string Telephone, string Email, string Country, string Address, string Gender, string BloodGroup, string Height, string Weight, string Ename, string Erelationship, string Emobile, string Etelephone, string Observation, string Eemail, string Location, string DoctorId, string Ward, string Status, string City, string DateOfAdd)
+        public static int InsertPatientProfile(string mrn, string FirstName, string LastName, string DOB, string NationalId, string OccupationId, string MartialStatus, string Children, string Mobile, string Telephone, string Email, string Country, string Address, string Gender, string BloodGroup, string Height, string Weight, string Ename, string Erelationship, string Emobile, string Etelephone, string Observation, string Eemail, string Location, string DoctorId, string Ward, string Status, string City, string DateOfAdd)
         {
             // The result is passed back unchanged from the connection layer.
             var retsult = PmsConnection.InsertPatient(INSERT_PATIENT_PROFILE, mrn, "@mrn", FirstName, "@FirstName", LastName, "@LastName", DOB, "@DOB", NationalId, "@NationalId", OccupationId, "@OccupationId", MartialStatus, "@MartialStatus", Children, "@Children", Mobile, "@Mobile", Telephone, "@Telephone", Email, "@Email", Country, "@Country", Address, "@Address", Gender, "@Gender", BloodGroup, "@BloodGroup", Height, "@Height", Weight, "@Weight", Ename, "@Ename", Erelationship, "@Erelationship", Emobile, "@Emobile", Etelephone, "@Etelephone", Observation, "@Observation", Eemail, "@Eemail", Location, "@Location", DoctorId, "@DoctorId", Ward, "@Ward", Status, "@Status", City, "@City", DateOfAdd, "@DateOfAdd");
@@ -972,7 +972,7 @@ namespace PmsBLayer
                     {
                         // Any row returned means the item is still in use, so it is reported by
                         // name and kept.
-                        DataTable dt = LoadByIteam(module, kvpToDelete.Key.ToString());
+                        DataTable dt = LoadByItem(module, kvpToDelete.Key.ToString());
                         if (dt.Rows.Count > 0)
                         {
                             MessageBox.Show("'" + kvpToDelete.Value + "' cannot be deleted ");

@@ -89,13 +89,13 @@ namespace PmsReportService
                 return;
             }
             string sessionId = string.Empty;
-            DataTable sessions = PmsData.LoadByIteam("GetSessionIdByMRN", cmbPatient.SelectedValue.ToString());
+            DataTable sessions = PmsData.LoadByItem("GetSessionIdByMRN", cmbPatient.SelectedValue.ToString());
             if (sessions.Rows.Count > 0)
             {
                 sessionId = sessions.Rows[0][0].ToString();
             }
             MedicationReport report = new MedicationReport();
-            report.SetDataSource(PmsData.LoadByIteam("MedicationReport", sessionId));
+            report.SetDataSource(PmsData.LoadByItem("MedicationReport", sessionId));
             crv.ReportSource = report;
         }
     }

@@ -50,7 +50,7 @@ namespace PmsReportService
             // sent to the session lookup.
             if (!string.IsNullOrEmpty(txtMrn.Text))
             {
-                using (DataTable dt = PmsData.LoadByIteam("GetSessionIdByMRN", mrn))
+                using (DataTable dt = PmsData.LoadByItem("GetSessionIdByMRN", mrn))
                 {
                     if (dt.Rows.Count > 0)
                     {
@@ -63,7 +63,7 @@ namespace PmsReportService
             PatientDataReport objrpt = new PatientDataReport();
 
             PatientData obj = new PatientData();
-            DataTable table = PmsData.LoadByIteam("PatientInfo", sessionId);
+            DataTable table = PmsData.LoadByItem("PatientInfo", sessionId);
 
             foreach (DataRow dr in table.Rows)
             {
@@ -204,7 +204,7 @@ namespace PmsReportService
         /// </summary>
         private DataTable getReportTable(string name,string id)
         {
-            using (DataTable dt = PmsData.LoadByIteam(name, id))
+            using (DataTable dt = PmsData.LoadByItem(name, id))
             {
                 return dt;
             }

@@ -26,7 +26,7 @@ namespace PMS.Tests
         static string AddPatient(string firstName, string lastName, string status = "Out Patient")
         {
             string mrn = PmsData.GenerateMRN().Rows[0][0].ToString();
-            Assert.Equal(1, PmsData.InserPatientProfile(mrn, firstName, lastName, "05/March/1990", "", "", "Single", "0", "0700000001", "", "",
+            Assert.Equal(1, PmsData.InsertPatientProfile(mrn, firstName, lastName, "05/March/1990", "", "", "Single", "0", "0700000001", "", "",
                 "", "", "Male", "O+", "", "", "", "", "", "", "", "", "", "", "", status, "Town", ""));
             return mrn;
         }

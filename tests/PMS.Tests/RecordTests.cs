@@ -49,9 +49,9 @@ namespace PMS.Tests
         private string Session()
         {
             string mrn = "R" + u;
-            PmsData.InserPatientProfile(mrn, "Rec", u, "01/January/1980", "", "", "", "", "", "", "", "", "", "Male", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
+            PmsData.InsertPatientProfile(mrn, "Rec", u, "01/January/1980", "", "", "", "", "", "", "", "", "", "Male", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
             PmsData.InsertSession(mrn, "01/March/2026", "01/March/2026", "", "");
-            return PmsData.GetSeesionByMrn(mrn).Rows[0][0].ToString();
+            return PmsData.GetSessionByMrn(mrn).Rows[0][0].ToString();
         }
 
         // A test (sign) with parameters Level (numeric), Remark (text) and Result (a list: Pos, Neg);
@@ -68,7 +68,7 @@ namespace PMS.Tests
             {
                 PmsData.InsertSignAndTest(module + "Parameter", id, p[0], p[1] == "Numeric" || p[1] == "Text" ? IdOf(PmsData.GetItems("AllDataType"), p[1]) : list);
             }
-            param = Column(PmsData.LoadByIteam(module + "Parameter", id), "TestParameterId".Replace("Test", module.ToString()));
+            param = Column(PmsData.LoadByItem(module + "Parameter", id), "TestParameterId".Replace("Test", module.ToString()));
             return id;
         }
 
@@ -85,9 +85,9 @@ namespace PMS.Tests
 
         private static void Record(string session, string test, DateTime date, params string[] values)
         {
-            string id = PmsData.InsertPatentTestInfo(session, string.Format("{0:dd/MMMM/yyyy}", date), test);
+            string id = PmsData.InsertPatientTestInfo(session, string.Format("{0:dd/MMMM/yyyy}", date), test);
             for (int i = 0; i < values.Length; i++)
-                PmsData.InsertSignAndTest("PatientTestParameter", id, PmsData.LoadByIteam("TestParameter", test).Rows[i][0].ToString(), values[i]);
+                PmsData.InsertSignAndTest("PatientTestParameter", id, PmsData.LoadByItem("TestParameter", test).Rows[i][0].ToString(), values[i]);
         }
 
         [Fact]
@@ -112,8 +112,8 @@ namespace PMS.Tests
             Assert.Equal(new[] { "13.5" }, Column(PmsData.LoadItemTwo("LoadParamValue", param[0], session), "Value"));
             Assert.Equal(new[] { "Pos" }, Column(PmsData.LoadItemTwo("LoadParamValue", param[2], session), "Value"));
             // the test and its parameters are now in use by the patient's record
-            Assert.Equal(1, PmsData.LoadByIteam("TestMaster", test).Rows.Count);
-            Assert.False(PmsData.IsAlreadyAvailable("CheckPatientParameterId", param[1], string.Empty));
+            Assert.Equal(1, PmsData.LoadByItem("TestMaster", test).Rows.Count);
+            Assert.False(PmsData.IsNew("CheckPatientParameterId", param[1], string.Empty));
         }
 
         [Fact]
@@ -184,7 +184,7 @@ namespace PMS.Tests
 
             Assert.Equal(new[] { "Added Successfully", "The given signs are already added", "Updated Successfully", "Are you sure you want to delete ?" }, texts);
             Assert.Equal("80 Neg <Select>", before);
-            Assert.Equal(0, PmsData.LoadByIteam("LoadSignValues", session).Rows.Count);
+            Assert.Equal(0, PmsData.LoadByItem("LoadSignValues", session).Rows.Count);
         }
 
         [Fact]
@@ -226,11 +226,11 @@ namespace PMS.Tests
 
             Assert.Equal(new[] { "Please enter all fields", "Added Successfully", "Updated Successfully" }, texts);
             Assert.Equal("TID ACTIVE " + name, frequency);
-            DataRow row = PmsData.LoadByIteam("PatientMedication", session).Rows.Cast<DataRow>().Single();
+            DataRow row = PmsData.LoadByItem("PatientMedication", session).Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "STOPED", name, "500 mg", "BID", "Oral", "02/03/2026", "10/03/2026" },
                 new[] { "Status", "Medication", "Dose", "Frequency", "Route", "Start date", "Stop date" }.Select(c => row[c]));
             // the medication is now in use
-            Assert.Equal(1, PmsData.LoadByIteam("Medication", medication).Rows.Count);
+            Assert.Equal(1, PmsData.LoadByItem("Medication", medication).Rows.Count);
         }
 
         [Fact]
@@ -265,8 +265,8 @@ namespace PMS.Tests
 
             Assert.Equal(new[] { "Please enter all fields", "Added Successfully", "Added Successfully", "Updated Successfully" }, texts);
             Assert.Equal("Stable", before);
-            Assert.Equal(new[] { "Stable, eating" }, Column(PmsData.LoadByIteam("NoteSessionId", session), "Note"));
-            Assert.Equal(new[] { "Review in a week" }, Column(PmsData.LoadByIteam("PlanSessionId", session), "Plan"));
+            Assert.Equal(new[] { "Stable, eating" }, Column(PmsData.LoadByItem("NoteSessionId", session), "Note"));
+            Assert.Equal(new[] { "Review in a week" }, Column(PmsData.LoadByItem("PlanSessionId", session), "Plan"));
         }
     }
 }

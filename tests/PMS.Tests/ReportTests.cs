@@ -29,9 +29,9 @@ namespace PMS.Tests
         private string PatientWithEntries()
         {
             string mrn = "R" + unique;
-            PmsData.InserPatientProfile(mrn, "Hana", "Report", "01/January/1970", "", "", "", "", "", "", "", "", "", "Female", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
+            PmsData.InsertPatientProfile(mrn, "Hana", "Report", "01/January/1970", "", "", "", "", "", "", "", "", "", "Female", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
             PmsData.InsertSession(mrn, "10/March/2026", "01/March/2026", IdOf(Module.Diagnosis, "Colitis " + unique), "");
-            string session = PmsData.LoadByIteam("GetSessionIdByMRN", mrn).Rows[0][0].ToString();
+            string session = PmsData.LoadByItem("GetSessionIdByMRN", mrn).Rows[0][0].ToString();
             PmsData.InsertPatientMicrobiology(session, IdOf(Module.Microbiology, "E. coli " + unique), "Positive", "11/March/2026", "Urine");
             PmsData.InsertPatientMedication(session, IdOf(Module.Medication, "Mesalazine " + unique), "800 mg", "Three times a day", "Oral", "12/March/2026", "12/April/2026", "ACTIVE", "");
             return mrn;

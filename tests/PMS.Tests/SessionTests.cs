@@ -53,7 +53,7 @@ namespace PMS.Tests
         private string Patient(string first)
         {
             string mrn = "S" + u;
-            PmsData.InserPatientProfile(mrn, first, "Test", "01/January/1980", "", "", "", "", "", "", "", "", "", "Female", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
+            PmsData.InsertPatientProfile(mrn, first, "Test", "01/January/1980", "", "", "", "", "", "", "", "", "", "Female", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
             return mrn;
         }
 
@@ -66,7 +66,7 @@ namespace PMS.Tests
         private static string Session(string mrn, string diagnosisId)
         {
             PmsData.InsertSession(mrn, "10/March/2026", "01/March/2026", diagnosisId, "");
-            return PmsData.GetSeesionByMrn(mrn).Rows[0]["Id"].ToString();
+            return PmsData.GetSessionByMrn(mrn).Rows[0]["Id"].ToString();
         }
 
         // The patient's tab, hosted in a shown form so that it loads, with its first session chosen.
@@ -130,12 +130,12 @@ namespace PMS.Tests
             Assert.Equal("Lena Test (" + mrn + ")", tab.Title);
             RegistryKey key = Registry.CurrentUser.OpenSubKey("software\\Test1");
             Assert.Contains(mrn, key.GetValueNames().Select(n => key.GetValue(n)));
-            DataRow row = PmsData.GetSeesionByMrn(mrn).Rows.Cast<DataRow>().Single();
+            DataRow row = PmsData.GetSessionByMrn(mrn).Rows.Cast<DataRow>().Single();
             Assert.Equal(new DateTime(2026, 3, 10), row["Session date"]);
             Assert.Equal(new DateTime(2026, 2, 1), row["Date of diagnosis"]);
             Assert.Equal(new[] { "Diagnosis " + u, "Flu " + u }, new[] { row["Diagnosis"], row["Diagnosis two"] });
             Assert.Equal(mrn, Get<TextBox>(profile, "txtMrn").Text);
-            Assert.Equal(row["Id"].ToString(), PmsData.LoadByIteam("GetSessionIdByMRN", mrn).Rows[0][0].ToString());
+            Assert.Equal(row["Id"].ToString(), PmsData.LoadByItem("GetSessionIdByMRN", mrn).Rows[0][0].ToString());
         }
 
         [Fact]
@@ -176,7 +176,7 @@ namespace PMS.Tests
             string[] keys = { "PatientMicrobiology", "PatientPathology", "PatientRadiology", "PatientSurgery", "PatientInterventional", "PatientEndoscopy" };
             for (int k = 0; k < 6; k++)
             {
-                DataRow row = PmsData.LoadByIteam(keys[k], sessionId).Rows.Cast<DataRow>().Single();
+                DataRow row = PmsData.LoadByItem(keys[k], sessionId).Rows.Cast<DataRow>().Single();
                 Assert.Equal(lists[k] + " " + u, row[1]);
                 Assert.Equal(new DateTime(2026, 3, 11), row["Date"]);
                 Assert.Equal("changed", row[texts[k]]);
@@ -198,7 +198,7 @@ namespace PMS.Tests
             });
 
             Assert.Equal(new[] { "Please select pathology" }, texts);
-            Assert.Equal(0, PmsData.LoadByIteam("PatientPathology", sessionId).Rows.Count);
+            Assert.Equal(0, PmsData.LoadByItem("PatientPathology", sessionId).Rows.Count);
         }
 
         [Fact]
@@ -220,7 +220,7 @@ namespace PMS.Tests
             }, DialogResult.OK, DialogResult.Yes);
 
             Assert.Equal(new[] { "Fever " + u + " (Cat " + u + ") is already available", "Do you need to delete ?" }, texts);
-            DataRow row = PmsData.LoadByIteam("PatientSymptom", sessionId).Rows.Cast<DataRow>().Single();
+            DataRow row = PmsData.LoadByItem("PatientSymptom", sessionId).Rows.Cast<DataRow>().Single();
             Assert.Equal(new DateTime(2026, 3, 13), row["Date"]);
         }
 

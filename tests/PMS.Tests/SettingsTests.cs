@@ -142,7 +142,7 @@ namespace PMS.Tests
                 Click(form, "btnAddValue");
             });
 
-            DataTable values = PmsData.LoadByIteam("DataTypeValue", DataTypeId(name));
+            DataTable values = PmsData.LoadByItem("DataTypeValue", DataTypeId(name));
             Assert.Equal(new[] { "Red", "Green" }, values.Rows.Cast<DataRow>().Select(r => r["Values"].ToString()));
             Assert.All(new[] { "String", "Text", "Numeric", "Integer" }, kind => Assert.NotNull(DataTypeId(kind)));
         }
@@ -167,7 +167,7 @@ namespace PMS.Tests
                 Click(form, "btnAddParameter");
                 Type(form, "txtParameter", "Rate");
                 Click(form, "btnAddParameter");
-                parameterId = PmsData.LoadByIteam(module + "ParameterWithDataType", id).Rows[0][0].ToString();
+                parameterId = PmsData.LoadByItem(module + "ParameterWithDataType", id).Rows[0][0].ToString();
 
                 ParameterDatatypes edit = new ParameterDatatypes(module, parameterId);
 
@@ -183,7 +183,7 @@ namespace PMS.Tests
 
             Assert.Equal(new[] { "Rate is already available", "Updated Successfully", "Are you sure you want to delete ?" }, texts);
             Assert.Null(IdOf(PmsData.GetItems(module.ToString()), name));
-            Assert.Equal(0, PmsData.LoadByIteam(module + "ParameterWithDataType", id).Rows.Count);
+            Assert.Equal(0, PmsData.LoadByItem(module + "ParameterWithDataType", id).Rows.Count);
         }
 
         [Fact]
@@ -193,7 +193,7 @@ namespace PMS.Tests
             PmsData.InsertItem(Module.Test, test);
             string id = IdOf(PmsData.GetItems("Test"), test);
             PmsData.InsertSignAndTest("TestParameter", id, "LDL", DataTypeId("Numeric"));
-            string parameterId = PmsData.LoadByIteam("TestParameterWithDataType", id).Rows[0][0].ToString();
+            string parameterId = PmsData.LoadByItem("TestParameterWithDataType", id).Rows[0][0].ToString();
             PmsData.InsertSignAndTest("PatientTestParameter", "0", parameterId, "3.1");
             List<string> texts = FormDriver.Run(() =>
             {
@@ -204,7 +204,7 @@ namespace PMS.Tests
             });
 
             Assert.Equal(new[] { "This parameter is restricted to change as it is in use by some of the patient’s records." }, texts);
-            Assert.Equal(DataTypeId("Numeric"), PmsData.LoadByIteam("TestParameterWithDataType", id).Rows[0][2].ToString());
+            Assert.Equal(DataTypeId("Numeric"), PmsData.LoadByItem("TestParameterWithDataType", id).Rows[0][2].ToString());
         }
 
         [Fact]
