@@ -40,17 +40,17 @@ namespace PmsBLayer
         {
             if (verifyDataBase())
             {
-                string dombackupfilename = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData).ToString() + @"\Pms\PMSDataBase.mdf";
-                string sourcebackupfilename = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData).ToString() + @"\pms_temp\PMSDatabase.mdf";
+                string databaseFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\Pms\PMSDataBase.mdf";
+                string sourceFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\pms_temp\PMSDatabase.mdf";
 
-                //check the dom backup file is exists?
-                if (!File.Exists(dombackupfilename))
+                //check whether the database file exists
+                if (!File.Exists(databaseFileName))
                 {
-                    // if dom backup file not available check for source backup file
-                    if (File.Exists(sourcebackupfilename))
+                    // if database file not available check for source file
+                    if (File.Exists(sourceFileName))
                     {
-                        // if sourece backup file available copy sorce file to dom backup
-                        File.Copy(sourcebackupfilename, dombackupfilename);
+                        // if source file available copy it to the database file
+                        File.Copy(sourceFileName, databaseFileName);
                         return;
                     }
 
@@ -74,7 +74,7 @@ namespace PmsBLayer
 
         private static bool IsNewDBVersion(string dbVersion)
         {
-            string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData).ToString() + @"\PMSData\Script";
+            string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\PMSData\Script";
             int intDBVersion = 0;
             if (!string.IsNullOrEmpty(dbVersion))
             {
@@ -84,12 +84,12 @@ namespace PmsBLayer
                     if (intDBVersion != 0)
                     {
                         string[] fileEntries = System.IO.Directory.GetFiles(folderPath, "*.sql");
-                        foreach (string FileName in fileEntries)
+                        foreach (string scriptPath in fileEntries)
                         {
-                            if (FileName != null)
+                            if (scriptPath != null)
                             {
 
-                                string file = System.IO.Path.GetFileName(FileName);
+                                string file = System.IO.Path.GetFileName(scriptPath);
 
                                 string fileName = file.Replace(".sql", string.Empty);
                                 if (fileName.Contains("PMSScript_"))
@@ -103,7 +103,7 @@ namespace PmsBLayer
                                         // version is recorded only when the script succeeded.
                                         if (intDBVersion < newScriptversion)
                                         {
-                                            if (PmsConnection.RunScript(FileName))
+                                            if (PmsConnection.RunScript(scriptPath))
                                             {
                                                 PmsData.InsertItem(Module.Version, newScriptversion.ToString());
                                             }

@@ -35,13 +35,13 @@ namespace PmsBLayer
 
                         command.CommandText = "CREATE TABLE [" + dataTable.TableName + "] (";
                         string columnNames = "(";
-                        bool flag = true;
+                        bool first = true;
 
 
 
                         foreach (DataColumn dataColumn in dataTable.Columns)
                         {
-                            if (!flag)
+                            if (!first)
                             {
                                 command.CommandText += ",\r\n";
                                 columnNames += ", ";
@@ -49,7 +49,7 @@ namespace PmsBLayer
 
                             command.CommandText += " [" + dataColumn.ColumnName + "] NVARCHAR(100)";
                             columnNames += " [" + dataColumn.ColumnName + "]";
-                            flag = false;
+                            first = false;
                         }
 
                         command.CommandText += ")";
@@ -60,16 +60,16 @@ namespace PmsBLayer
                         foreach (DataRow dataRow in dataTable.Rows)
                         {
                             string values = "(";
-                            flag = true;
+                            first = true;
 
                             foreach (DataColumn dataColumn in dataTable.Columns)
                             {
-                                if (!flag)
+                                if (!first)
                                     values += ", ";
 
                                 values += " ?";
                                 command.Parameters.AddWithValue("?", Convert.ToString(dataRow[dataColumn]));
-                                flag = false;
+                                first = false;
                             }
 
                             values += ")";

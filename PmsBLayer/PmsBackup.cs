@@ -45,7 +45,7 @@ namespace PmsBLayer
             using (SqlConnection sqlCon = new SqlConnection(connectionstr))
             {
                 sqlCon.Open();
-                string databaseName = sqlCon.Database.ToString();
+                string databaseName = sqlCon.Database;
                 sqlCon.ChangeDatabase("master");
                 ServerConnection srvCon = new ServerConnection(sqlCon);
                 Server sqlSrv = new Server(srvCon);
@@ -75,7 +75,7 @@ namespace PmsBLayer
         #endregion
 
 
-        public static string RegistrySettings(string subKey,string Value)
+        public static string RegistrySettings(string valueName,string Value)
         {
 
             {
@@ -87,10 +87,10 @@ namespace PmsBLayer
                 {
 
                     regAppKey = regKey_Software.CreateSubKey("PMSVersion");
-                    regAppKey.SetValue(subKey, Value);
+                    regAppKey.SetValue(valueName, Value);
                     if (regAppKey != null)
                     {
-                        result = regAppKey.GetValue(subKey).ToString();
+                        result = regAppKey.GetValue(valueName).ToString();
                         return result;
                     }
                 }
@@ -99,9 +99,9 @@ namespace PmsBLayer
                     if (Value != string.Empty)
                     {
                         regAppKey = regKey_Software.CreateSubKey("PMSVersion");
-                        regAppKey.SetValue(subKey, Value);
+                        regAppKey.SetValue(valueName, Value);
                     }
-                    result = regAppKey.GetValue(subKey, string.Empty).ToString();
+                    result = regAppKey.GetValue(valueName, string.Empty).ToString();
 
                     return result;
                 }
@@ -113,18 +113,18 @@ namespace PmsBLayer
 
         }
 
-        public static string getBackupPath(string subKey)
+        public static string getBackupPath(string valueName)
         {
             string value = string.Empty;
 
             Microsoft.Win32.RegistryKey regKey_Software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
             Microsoft.Win32.RegistryKey regAppKey = regKey_Software.OpenSubKey("PMSVersion");
-            if (regAppKey == null || regAppKey.GetValue(subKey) == null)
+            if (regAppKey == null || regAppKey.GetValue(valueName) == null)
             {
                 return string.Empty;
             }
             else
-                return regAppKey.GetValue(subKey).ToString();
+                return regAppKey.GetValue(valueName).ToString();
         }
     }
 }

@@ -31,7 +31,7 @@ namespace PmsBLayer
             {
                 // The release build attaches the .mdf from the roaming AppData folder under "Pms".
                 // User Instance=True makes SQL Express start a per-user instance for it.
-                string localDataFolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData).ToString() + "\\Pms\\PmsDataBase.mdf";
+                string localDataFolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Pms\\PmsDataBase.mdf";
                 // The connect timeout is 600 seconds, which matches the CommandTimeout used by
                 // every command here.
                 connectionString = @"Data Source=.\SQLEXPRESS;AttachDbFilename= " + localDataFolderPath + ";Integrated Security=True;User Instance=True;connect timeout=600;";
@@ -48,7 +48,7 @@ namespace PmsBLayer
             bool val=false;
             try
             {
-                if (File.Exists(Application.StartupPath + "\\PMSDataBase.mdf") == true)
+                if (File.Exists(Application.StartupPath + "\\PMSDataBase.mdf"))
                 {
                     val = true;
                 }
@@ -67,7 +67,7 @@ namespace PmsBLayer
         #region PmsScript
         public static bool RunScript(string filePath)
         {
-            if (File.Exists(filePath) == true)
+            if (File.Exists(filePath))
             {
                 string script = File.ReadAllText(filePath);
                 // An empty file and a file holding the marker are both treated as "nothing to run"
@@ -109,7 +109,7 @@ namespace PmsBLayer
                     }
                     catch (SqlException ex)
                     {
-                        MessageBox.Show(ex.Number.ToString() + " " + ex.Message.ToString());
+                        MessageBox.Show(ex.Number.ToString() + " " + ex.Message);
                         return false;
                     }
                     finally
@@ -125,8 +125,7 @@ namespace PmsBLayer
             // Splits only where "GO" is directly followed by CRLF, matched case-insensitively, so
             // a script saved with LF-only line endings stays one batch. The split text can contain
             // "GO" with other line endings, or "go" at the end of any line.
-            string[] Command = Regex.Split(strScript, "GO\r\n", RegexOptions.IgnoreCase);
-            return Command;
+            return Regex.Split(strScript, "GO\r\n", RegexOptions.IgnoreCase);
         }
         #endregion PmsScript 
         #region GetData
@@ -389,7 +388,7 @@ namespace PmsBLayer
         /// name). Returns rows affected, or 0 on any error. If the procedure sets NOCOUNT on,
         /// success also returns -1.
         /// </summary>
-        public static int InsertPatient(string INSERT_PATIENT_PROFILE, 
+        public static int InsertPatient(string procedure, 
             string mrn, string mrnVal,
             string FirstName, string FirstNameVal, 
             string LastName,string LastNameVal, 
@@ -426,7 +425,7 @@ namespace PmsBLayer
             try
             {
                 
-                SqlCommand command = new SqlCommand(INSERT_PATIENT_PROFILE, conn);
+                SqlCommand command = new SqlCommand(procedure, conn);
                 command.CommandType = CommandType.StoredProcedure;
                 command.Parameters.Add(mrnVal, SqlDbType.VarChar).Value = mrn;
                 command.Parameters.Add(FirstNameVal, SqlDbType.VarChar).Value = FirstName;
@@ -608,7 +607,7 @@ namespace PmsBLayer
         }
         #endregion insert
         #region GetData
-        internal static DataTable GetData(string procedure, string item, string iteamVal, string name, string nameVal,
+        internal static DataTable GetData(string procedure, string item, string itemVal, string name, string nameVal,
            string nameTwo, string nameTwoVal)
         {
             DataTable table = new DataTable();
@@ -619,7 +618,7 @@ namespace PmsBLayer
                 objConnection.Open();
                 SqlCommand objCommand = new SqlCommand(procedure, objConnection);
                 objCommand.CommandType = CommandType.StoredProcedure;
-                objCommand.Parameters.Add(new SqlParameter(iteamVal, item));
+                objCommand.Parameters.Add(new SqlParameter(itemVal, item));
                 objCommand.Parameters.Add(new SqlParameter(nameVal, name));
                 objCommand.Parameters.Add(new SqlParameter(nameTwoVal, nameTwo));
                 objCommand.CommandTimeout = 600;
@@ -674,7 +673,7 @@ namespace PmsBLayer
         /// <summary>
         /// Errors are shown and swallowed, so callers cannot learn whether anything was deleted.
         /// </summary>
-        internal static void Delete(string procedure, string entry, string enrtyVal, string IdOne, string IdOneVal,
+        internal static void Delete(string procedure, string entry, string entryVal, string IdOne, string IdOneVal,
             string IdTwo, string IdTwoVal)
         {
             SqlConnection conn = new SqlConnection();
@@ -683,7 +682,7 @@ namespace PmsBLayer
             {
                 SqlCommand command = new SqlCommand(procedure, conn);
                 command.CommandType = CommandType.StoredProcedure;
-                command.Parameters.Add(enrtyVal, SqlDbType.VarChar).Value = entry;
+                command.Parameters.Add(entryVal, SqlDbType.VarChar).Value = entry;
                 command.Parameters.Add(IdOneVal, SqlDbType.VarChar).Value = IdOne;
                 command.Parameters.Add(IdTwoVal, SqlDbType.VarChar).Value = IdTwo;
                 conn.Open();
@@ -1027,7 +1026,7 @@ namespace PmsBLayer
         /// The overloads differ only in whether the Location filter is passed, so the called
         /// procedure must accept the shape used.
         /// </summary>
-        internal static DataTable GetData(string FIND_SESSION, string FirstName, string FirstNameVal, string LastName, 
+        internal static DataTable GetData(string procedure, string FirstName, string FirstNameVal, string LastName, 
             string LastNameVal, string Diagnosis, string DiagnosisVal, string DiagnosisTwo, string DiagnosisTwoVal,
             string Doctor, string DoctorVal, string Location,string LocationVal)
         {
@@ -1037,7 +1036,7 @@ namespace PmsBLayer
             {
                 objConnection.ConnectionString = getConnectionString();
                 objConnection.Open();
-                SqlCommand objCommand = new SqlCommand(FIND_SESSION, objConnection);
+                SqlCommand objCommand = new SqlCommand(procedure, objConnection);
                 objCommand.CommandType = CommandType.StoredProcedure;
                 objCommand.Parameters.Add(new SqlParameter(FirstNameVal, FirstName));
                 objCommand.Parameters.Add(new SqlParameter(LastNameVal, LastName));
@@ -1063,7 +1062,7 @@ namespace PmsBLayer
             return table;
         }
 
-        internal static DataTable GetData(string FIND_SESSION, string FirstName, string FirstNameVal, string LastName,
+        internal static DataTable GetData(string procedure, string FirstName, string FirstNameVal, string LastName,
             string LastNameVal, string Diagnosis, string DiagnosisVal, string DiagnosisTwo, string DiagnosisTwoVal,
             string Doctor, string DoctorVal)
         {
@@ -1073,7 +1072,7 @@ namespace PmsBLayer
             {
                 objConnection.ConnectionString = getConnectionString();
                 objConnection.Open();
-                SqlCommand objCommand = new SqlCommand(FIND_SESSION, objConnection);
+                SqlCommand objCommand = new SqlCommand(procedure, objConnection);
                 objCommand.CommandType = CommandType.StoredProcedure;
                 objCommand.Parameters.Add(new SqlParameter(FirstNameVal, FirstName));
                 objCommand.Parameters.Add(new SqlParameter(LastNameVal, LastName));
@@ -1103,7 +1102,7 @@ namespace PmsBLayer
         /// Returns the ExecuteNonQuery count on success, -1 for the listed server errors, and 0 for
         /// any other SqlException. Other exception types are not caught.
         /// </summary>
-        internal static int BackupRestore(string BACKUP_AND_RESTORE, string Module, string ModuleVal, string DataPath, 
+        internal static int BackupRestore(string procedure, string Module, string ModuleVal, string DataPath, 
             string DataPathVal, string LogFileName, string LogFileNameVal)
         {
             SqlConnection conn = new SqlConnection();
@@ -1113,8 +1112,8 @@ namespace PmsBLayer
                 conn.Open();
                 // The connection must already be open here, because Database reflects the catalog
                 // actually attached.
-                string Db = conn.Database.ToString();
-                SqlCommand command = new SqlCommand(BACKUP_AND_RESTORE, conn);
+                string Db = conn.Database;
+                SqlCommand command = new SqlCommand(procedure, conn);
                 command.CommandType = CommandType.StoredProcedure;
                 command.Parameters.Add(ModuleVal, SqlDbType.VarChar).Value = Module;
                 // The name of the current database is read from the open connection and passed

@@ -133,33 +133,33 @@ namespace PmsBLayer
         #region "RecentFiles"
 
         /// <summary>
-        /// Keeps the five most recent session ids under HKCU\software\Test1 as values named with
-        /// the path prefix plus 1 to 5. Slot 1 is the oldest and slot 5 the newest. A session id
+        /// Keeps the five most recent MRNs under HKCU\software\Test1 as values named with
+        /// the path prefix plus 1 to 5. Slot 1 is the oldest and slot 5 the newest. An MRN
         /// that is already in the list leaves the registry untouched, so it does not move to the
         /// newest slot.
         /// </summary>
-        public static void RecentFiles(string sessionId)
+        public static void RecentFiles(string mrn)
         {
             que = new Queue();
             Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser;
             // OpenSubKey returns null when the software key is missing, and the next line then
             // throws. The true argument opens it writable so that CreateSubKey can add Test1.
-            Microsoft.Win32.RegistryKey regKey1 = regKey.OpenSubKey("software", true);
+            Microsoft.Win32.RegistryKey softwareKey = regKey.OpenSubKey("software", true);
             // CreateSubKey opens Test1 when it already exists and creates it otherwise. On first
             // use every GetValue below returns null.
-            Microsoft.Win32.RegistryKey regKey2 = regKey1.CreateSubKey("Test1");
+            Microsoft.Win32.RegistryKey recentKey = softwareKey.CreateSubKey("Test1");
             for (int i = 1; i <= 5; i++)
             {
                 // Missing values are queued as null, so the queue always holds exactly five
                 // entries and the Dequeue below never runs on an empty queue.
-                que.Enqueue(regKey2.GetValue(pathName + i));
+                que.Enqueue(recentKey.GetValue(pathName + i));
             }
-            if (!que.Contains(sessionId))
+            if (!que.Contains(mrn))
             {
-                // Drops slot 1, the oldest entry, and appends the new id as slot 5. For example,
+                // Drops slot 1, the oldest entry, and appends the new MRN as slot 5. For example,
                 // ids A,B,C,D,E plus F become B,C,D,E,F.
                 que.Dequeue();
-                que.Enqueue(sessionId);
+                que.Enqueue(mrn);
                 // ToArray keeps queue order, so array index j-1 maps to registry value j.
                 object[] array = que.ToArray();
                 for (int j = 5; j >= 1; j--)
@@ -170,8 +170,7 @@ namespace PmsBLayer
                         // stays unset, and a stale value stays in place.
                         if (array[j - 1] != null)
                         {
-                            string b = array[j - 1].ToString();
-                            regKey2.SetValue(pathName + j, b);
+                            recentKey.SetValue(pathName + j, array[j - 1].ToString());
                         }
                     }
                     else
@@ -182,8 +181,8 @@ namespace PmsBLayer
             }
             // Only the registry handles are closed here. The static queue is cleared, not
             // disposed, because every call builds a new one.
-            regKey2.Close();
-            regKey1.Close();
+            recentKey.Close();
+            softwareKey.Close();
             regKey.Close();
             que.Clear();
         }
@@ -387,10 +386,8 @@ namespace PmsBLayer
         }
 
         /// <summary>
-        /// Insert Sign Value
+        /// Insert a test or sign parameter, or a patient's parameter value, as module names
         /// </summary>
-        /// <param name="DataTypeId"></param>
-        /// <param name="DatatTypeValue"></param>
         public static void InsertSignAndTest(string module, string First, string Second, string Third)
         {
             PmsConnection.Insert(INSERT_SIGN_AND_TEST, module, "@Module", First, "@First", Second, "@Second", Third, "Third");
@@ -598,8 +595,8 @@ namespace PmsBLayer
         /// <summary>
         /// Find Doctors
         /// </summary>
-        /// <param name="Entry">type of Doctor maybe Radiologist,Surgiroun,Doctor,Clinician,Physiant</param>
-        /// <param name="Name">This is ID of Doctor</param>
+        /// <param name="Entry">FirstName or LastName: which name of the doctor to search</param>
+        /// <param name="Name">The start of that name</param>
         /// <param name="Specialization">This is Id of Specialization</param>
         public static DataTable FindDoctor(string Entry, string Name, string Specialization)
         {
@@ -624,7 +621,7 @@ namespace PmsBLayer
         }
 
         /// <summary>
-        /// Insert Patient Test Info and Return SessionLineAppId
+        /// Insert Patient Test Info and Return the new PatientTestId
         /// </summary>
         /// <param name="SessionId">Current SessionId</param>
         /// <param name="PatientTestDate">Date and Time at which Patient Tested</param>
@@ -637,7 +634,7 @@ namespace PmsBLayer
         }
 
         /// <summary>
-        /// Insert Patient Sign Info and Return SessionLineAppId
+        /// Insert Patient Sign Info and Return the new PatientSignId
         /// </summary>
         /// <param name="SessionId">Current SessionId</param>
         /// <param name="PatientSignDate">Date and Time at which Patient Signed</param>
@@ -652,7 +649,7 @@ namespace PmsBLayer
         /// Backup And Restore
         /// </summary>
         /// <param name="Module">Backup or Restore</param>
-        /// <param name="DataPath">Dtatabse Path</param>
+        /// <param name="DataPath">Backup file path</param>
         /// <param name="LogFileName">Log File Name</param>
         public static int BackupAndRestore(string Module, string DataPath, string LogFileName)
         {
@@ -818,8 +815,7 @@ namespace PmsBLayer
         public static int InsertPatientProfile(string mrn, string FirstName, string LastName, string DOB, string NationalId, string OccupationId, string MartialStatus, string Children, string Mobile, string Telephone, string Email, string Country, string Address, string Gender, string BloodGroup, string Height, string Weight, string Ename, string Erelationship, string Emobile, string Etelephone, string Observation, string Eemail, string Location, string DoctorId, string Ward, string Status, string City, string DateOfAdd)
         {
             // The result is passed back unchanged from the connection layer.
-            var retsult = PmsConnection.InsertPatient(INSERT_PATIENT_PROFILE, mrn, "@mrn", FirstName, "@FirstName", LastName, "@LastName", DOB, "@DOB", NationalId, "@NationalId", OccupationId, "@OccupationId", MartialStatus, "@MartialStatus", Children, "@Children", Mobile, "@Mobile", Telephone, "@Telephone", Email, "@Email", Country, "@Country", Address, "@Address", Gender, "@Gender", BloodGroup, "@BloodGroup", Height, "@Height", Weight, "@Weight", Ename, "@Ename", Erelationship, "@Erelationship", Emobile, "@Emobile", Etelephone, "@Etelephone", Observation, "@Observation", Eemail, "@Eemail", Location, "@Location", DoctorId, "@DoctorId", Ward, "@Ward", Status, "@Status", City, "@City", DateOfAdd, "@DateOfAdd");
-            return retsult;
+            return PmsConnection.InsertPatient(INSERT_PATIENT_PROFILE, mrn, "@mrn", FirstName, "@FirstName", LastName, "@LastName", DOB, "@DOB", NationalId, "@NationalId", OccupationId, "@OccupationId", MartialStatus, "@MartialStatus", Children, "@Children", Mobile, "@Mobile", Telephone, "@Telephone", Email, "@Email", Country, "@Country", Address, "@Address", Gender, "@Gender", BloodGroup, "@BloodGroup", Height, "@Height", Weight, "@Weight", Ename, "@Ename", Erelationship, "@Erelationship", Emobile, "@Emobile", Etelephone, "@Etelephone", Observation, "@Observation", Eemail, "@Eemail", Location, "@Location", DoctorId, "@DoctorId", Ward, "@Ward", Status, "@Status", City, "@City", DateOfAdd, "@DateOfAdd");
         }
 
         /// <summary>
@@ -828,8 +824,7 @@ namespace PmsBLayer
         /// </summary>
         public static int UpdatePatientProfile(string mrn, string FirstName, string LastName, string DOB, string NationalId, string OccupationId, string MartialStatus, string Children, string Mobile, string Telephone, string Email, string Country, string Address, string Gender, string BloodGroup, string Height, string Weight, string Ename, string Erelationship, string Emobile, string Etelephone, string Observation, string Eemail, string Location, string DoctorId, string Ward, string Status, string City, string DateOfAdd)
         {
-            var retsult = PmsConnection.InsertPatient(UPDATE_PATIENT_PROFILE, mrn, "@mrn", FirstName, "@FirstName", LastName, "@LastName", DOB, "@DOB", NationalId, "@NationalId", OccupationId, "@OccupationId", MartialStatus, "@MartialStatus", Children, "@Children", Mobile, "@Mobile", Telephone, "@Telephone", Email, "@Email", Country, "@Country", Address, "@Address", Gender, "@Gender", BloodGroup, "@BloodGroup", Height, "@Height", Weight, "@Weight", Ename, "@Ename", Erelationship, "@Erelationship", Emobile, "@Emobile", Etelephone, "@Etelephone", Observation, "@Observation", Eemail, "@Eemail", Location, "@Location", DoctorId, "@DoctorId", Ward, "@Ward", Status, "@Status", City, "@City", DateOfAdd, "@DateOfAdd");
-            return retsult;
+            return PmsConnection.InsertPatient(UPDATE_PATIENT_PROFILE, mrn, "@mrn", FirstName, "@FirstName", LastName, "@LastName", DOB, "@DOB", NationalId, "@NationalId", OccupationId, "@OccupationId", MartialStatus, "@MartialStatus", Children, "@Children", Mobile, "@Mobile", Telephone, "@Telephone", Email, "@Email", Country, "@Country", Address, "@Address", Gender, "@Gender", BloodGroup, "@BloodGroup", Height, "@Height", Weight, "@Weight", Ename, "@Ename", Erelationship, "@Erelationship", Emobile, "@Emobile", Etelephone, "@Etelephone", Observation, "@Observation", Eemail, "@Eemail", Location, "@Location", DoctorId, "@DoctorId", Ward, "@Ward", Status, "@Status", City, "@City", DateOfAdd, "@DateOfAdd");
         }
 
         #endregion "Insert or Update (Doctor and Patient)"
@@ -841,8 +836,7 @@ namespace PmsBLayer
         /// </summary>
         public static int InsertSession(string mrn, string SessionDate, string DateOfDiagnosis, string DiagnosisIdOne, string DiagnosisIdTwo)
         {
-            int retsult = PmsConnection.Insert(INSERT_SESSION, mrn, "@mrn", SessionDate, "@SessionDate", DateOfDiagnosis, "@DateOfDiagnosis", DiagnosisIdOne, "@DiagnosisIdOne", DiagnosisIdTwo, "@DiagnosisIdTwo");
-            return retsult;
+            return PmsConnection.Insert(INSERT_SESSION, mrn, "@mrn", SessionDate, "@SessionDate", DateOfDiagnosis, "@DateOfDiagnosis", DiagnosisIdOne, "@DiagnosisIdOne", DiagnosisIdTwo, "@DiagnosisIdTwo");
         }
 
         /// <summary>
@@ -850,8 +844,7 @@ namespace PmsBLayer
         /// </summary>
         public static int UpdateSession(string id, string mrn, string SessionDate, string DateOfDiagnosis, string DiagnosisIdOne, string DiagnosisIdTwo)
         {
-            int retsult = PmsConnection.Insert(UPDATE_SESSION, id, "@Id", mrn, "@mrn", SessionDate, "@SessionDate", DateOfDiagnosis, "@DateOfDiagnosis", DiagnosisIdOne, "@DiagnosisIdOne", DiagnosisIdTwo, "@DiagnosisIdTwo");
-            return retsult;
+            return PmsConnection.Insert(UPDATE_SESSION, id, "@Id", mrn, "@mrn", SessionDate, "@SessionDate", DateOfDiagnosis, "@DateOfDiagnosis", DiagnosisIdOne, "@DiagnosisIdOne", DiagnosisIdTwo, "@DiagnosisIdTwo");
         }
 
         /// <summary>
@@ -897,8 +890,8 @@ namespace PmsBLayer
                     ((TextBox)ctrl).Clear();
                 if (ctrl is PmsControls.PMSNumericTextBox)
                 {
-                    PmsControls.PMSNumericTextBox pNt = ctrl as PmsControls.PMSNumericTextBox;
-                    pNt.NumericText = string.Empty;
+                    PmsControls.PMSNumericTextBox numericTextBox = ctrl as PmsControls.PMSNumericTextBox;
+                    numericTextBox.NumericText = string.Empty;
                 }
 
                 if (ctrl is ComboBox)
@@ -933,7 +926,7 @@ namespace PmsBLayer
             }
             // The confirmation only appears when at least one row is checked, so an empty
             // selection is a silent no-op.
-            if (((listIds != null) && (listIds.Count > 0)) && (MessageBox.Show("Do you need to delete ?", "PMS", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)) {
+            if (((listIds != null) && (listIds.Count > 0)) && (MessageBox.Show("Do you need to delete ?", PMSMessage.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)) {
                 foreach (string id in listIds) {
                     // Rows with an empty id are skipped. A null session id skips every delete.
                     if ((id != null) && (id != string.Empty) && (sessionId != null)) {
@@ -966,13 +959,13 @@ namespace PmsBLayer
                     }
                 }
                 // Unlike RemoveData, this prompt appears even when nothing is checked.
-                if (MessageBox.Show("Are you sure you want to delete ?", "PMS", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (MessageBox.Show("Are you sure you want to delete ?", PMSMessage.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     foreach (KeyValuePair<string, string> kvpToDelete in dicToDelete)
                     {
                         // Any row returned means the item is still in use, so it is reported by
                         // name and kept.
-                        DataTable dt = LoadByItem(module, kvpToDelete.Key.ToString());
+                        DataTable dt = LoadByItem(module, kvpToDelete.Key);
                         if (dt.Rows.Count > 0)
                         {
                             MessageBox.Show("'" + kvpToDelete.Value + "' cannot be deleted ");
@@ -980,7 +973,7 @@ namespace PmsBLayer
                         else {
                             // The empty string is passed as IdOne because master items are not
                             // tied to a session.
-                            DeleteEntryById(module, string.Empty, kvpToDelete.Key.ToString());
+                            DeleteEntryById(module, string.Empty, kvpToDelete.Key);
                         }
                     }
                 }
@@ -1015,12 +1008,11 @@ namespace PmsBLayer
         /// </summary>
         /// <param name="cb">ComboBox</param>
         /// <param name="e">KeyPress Event Argument</param>
-        /// <param name="blnLimitToList">Whether to allow entries not in the list</param>
+        /// <param name="blnLimitToList">Whether to refuse a key that matches no entry of the list</param>
         public static void AutoComplete(ComboBox cb, KeyPressEventArgs e, bool blnLimitToList)
         {
             string strFindStr = "";
-            // Char 8 is Backspace.
-            if (e.KeyChar == (char)8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 // Backspacing at position 0 or 1 clears the whole text and leaves e.Handled false.
                 if (cb.SelectionStart <= 1)
@@ -1042,10 +1034,8 @@ namespace PmsBLayer
                     strFindStr = cb.Text.Substring(0, cb.SelectionStart) + e.KeyChar;
             }
 
-            int intIdx = -1;
-
             // Search the string in the ComboBox list.
-            intIdx = cb.FindString(strFindStr);
+            int intIdx = cb.FindString(strFindStr);
             if (intIdx != -1)
             {
                 cb.SelectedText = "";
