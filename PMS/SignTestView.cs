@@ -13,14 +13,14 @@ namespace PMS
         private Button btnCancel;
         private Button btnAdd;
         private GroupBox groupBox1;
-        private Dictionary<int, string> parameterValues = null;
-        private Dictionary<int, string> parameters = null;
+        private Dictionary<int, string> parameterIds = null;
+        private Dictionary<int, string> enteredValues = null;
         private int count = 0;
         private int paramCount = 0;
         private string idTest = string.Empty;
         private string session = string.Empty;
         private string testDate = string.Empty;
-        private string paientTestId = string.Empty;
+        private string patientTestId = string.Empty;
         private bool update = false;
         private bool add = false;
         private CustomPanel pmsPanel;
@@ -70,10 +70,10 @@ namespace PMS
         /// its value (column 1). Rows with an empty id are skipped. A repeated id makes
         /// Dictionary.Add throw.
         /// </summary>
-        private void loadParameterValues(string PatinetSignId)
+        private void loadParameterValues(string patientSignId)
         {
             paramValues = new Dictionary<string, string>();
-            DataTable dt = PmsData.LoadByItem("LoadParameterValues", PatinetSignId);
+            DataTable dt = PmsData.LoadByItem("LoadParameterValues", patientSignId);
             if (dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)
@@ -88,7 +88,7 @@ namespace PMS
 
         #region Properties
         /// <summary>
-        /// This flag to notify other instances that this insytance has updated record
+        /// This flag to notify other instances that this instance has updated record
         /// </summary>
         public bool IsUpdate
         {
@@ -97,7 +97,7 @@ namespace PMS
         }
 
         /// <summary>
-        /// This flag to notify other instances that this insytance has added record
+        /// This flag to notify other instances that this instance has added record
         /// </summary>
         public bool IsAdded
         {
@@ -276,15 +276,14 @@ namespace PMS
                                             // For editing patient signs
                                             if (moduleStat == Module.SignUpdate)
                                             {
-                                                string value = string.Empty;
+                                                string value;
                                                 // If the parameter has no stored value, TryGetValue
                                                 // leaves value null.
                                                 paramValues.TryGetValue(dr.ItemArray[0].ToString(), out value);
                                                 txt.Text = value;
                                             }
 
-                                            txt.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
-                                            | AnchorStyles.Right)));
+                                            txt.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
                                             pmsPanel.Controls.Add(txt);
 
                                             Label lbl = new Label();
@@ -313,13 +312,12 @@ namespace PMS
                                             // For editing patient signs
                                             if (moduleStat == Module.SignUpdate)
                                             {
-                                                string value = string.Empty;
+                                                string value;
                                                 paramValues.TryGetValue(dr.ItemArray[0].ToString(), out value);
                                                 txt.NumericText = value;
                                             }
 
-                                            txt.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
-                                            | AnchorStyles.Right)));
+                                            txt.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
                                             pmsPanel.Controls.Add(txt);
 
                                             Label lbl = new Label();
@@ -349,8 +347,7 @@ namespace PMS
                                                 cmb.TabIndex = 1;
                                                 cmb.Text = "";
                                                 cmb.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                cmb.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
-                                                | AnchorStyles.Right)));
+                                                cmb.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
                                                 pmsPanel.Controls.Add(cmb);
 
                                                 // This placeholder has value 0. btnAdd_Click treats
@@ -369,7 +366,7 @@ namespace PMS
                                                 // For editing patient signs
                                                 if (moduleStat == Module.SignUpdate)
                                                 {
-                                                    string value = string.Empty;
+                                                    string value;
                                                     paramValues.TryGetValue(dr.ItemArray[0].ToString(), out value);
                                                     cmb.Text = value ?? string.Empty;
                                                 }
@@ -423,8 +420,7 @@ namespace PMS
                                         txt.Size = new System.Drawing.Size(163, 20);
                                         txt.TabIndex = 1;
                                         txt.Text = "";
-                                        txt.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
-                                        | AnchorStyles.Right)));
+                                        txt.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
                                         pmsPanel.Controls.Add(txt);
                                         textPoint += 26;
                                         labelPoint += 26;
@@ -439,8 +435,7 @@ namespace PMS
                                         txt.Name = "txtNumeric";
                                         txt.TabIndex = 1;
                                         txt.NumericText = "";
-                                        txt.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
-                                        | AnchorStyles.Right)));
+                                        txt.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
                                         pmsPanel.Controls.Add(txt);
                                         textPoint += 26;
                                         labelPoint += 26;
@@ -459,8 +454,7 @@ namespace PMS
                                             cmb.TabIndex = 1;
                                             cmb.Text = "";
                                             cmb.DropDownStyle = ComboBoxStyle.DropDownList;
-                                            cmb.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
-                                            | AnchorStyles.Right)));
+                                            cmb.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
                                             pmsPanel.Controls.Add(cmb);
                                             // The placeholder row follows the column order of the
                                             // DataTypeValue result, with id 0 and text "<Select>".
@@ -496,10 +490,10 @@ namespace PMS
             // and saved, so a single-type test saves no parameters.
             count = 0;
             paramCount = 0;
-            parameterValues = new Dictionary<int, string>();
+            parameterIds = new Dictionary<int, string>();
             if (idTest != null)
             {
-                if (parameterValues != null)
+                if (parameterIds != null)
                 {
                     string procDataType = "CheckTestDataTypeTest";
                     string procParamDataType = "TestParameterWithDataType";
@@ -522,13 +516,13 @@ namespace PMS
                                     // database write.
                                     if (!string.IsNullOrEmpty(dr.ItemArray[0].ToString()))
                                     {
-                                        parameterValues.Add(count, dr.ItemArray[0].ToString());
+                                        parameterIds.Add(count, dr.ItemArray[0].ToString());
                                         count++;
                                     }
                                     else
                                     {
                                         MessageBox.Show("Problems in saving ", PMSMessage.Title);
-                                        parameterValues.Clear();
+                                        parameterIds.Clear();
                                         return;
                                     }
                                 }
@@ -538,7 +532,7 @@ namespace PMS
                 }
             }
 
-            parameters = new Dictionary<int, string>();
+            enteredValues = new Dictionary<int, string>();
 
             // Only inputs are collected: the date picker and labels do not match any of the names
             // below. Type names must match exactly, so a subclass of these controls is not picked
@@ -549,7 +543,7 @@ namespace PMS
                 {
                     TextBox tb = cntrl as TextBox;
                     tb.MaxLength = 30;
-                    parameters.Add(paramCount, tb.Text);
+                    enteredValues.Add(paramCount, tb.Text);
                     paramCount++;
                 }
 
@@ -557,21 +551,21 @@ namespace PMS
                 {
                     PmsControls.PMSNumericTextBox tb = cntrl as PmsControls.PMSNumericTextBox;
                     tb.MaxLength = 30;
-                    parameters.Add(paramCount, tb.NumericText);
+                    enteredValues.Add(paramCount, tb.NumericText);
                     paramCount++;
                 }
 
                 if (cntrl.GetType().Name == "ComboBox")
                 {
-                    ComboBox tb = cntrl as ComboBox;
+                    ComboBox cmb = cntrl as ComboBox;
                     // "0" is the id of the "<Select>" placeholder row.
-                    if (tb.SelectedValue.ToString() != "0")
+                    if (cmb.SelectedValue.ToString() != "0")
                     {
-                        parameters.Add(paramCount, tb.Text);
+                        enteredValues.Add(paramCount, cmb.Text);
                     }
                     else
                     {
-                        parameters.Add(paramCount, string.Empty);
+                        enteredValues.Add(paramCount, string.Empty);
                     }
                     paramCount++;
                 }
@@ -581,7 +575,7 @@ namespace PMS
             // closes without saving.
             if (!checkDictionary())
             {
-                MessageBox.Show("Please enter values", "PMS");
+                MessageBox.Show("Please enter values", PMSMessage.Title);
                 this.Close();
             }
             else
@@ -593,13 +587,13 @@ namespace PMS
                     // if test
                     if (moduleStat == Module.Test)
                     {
-                        paientTestId = PmsData.InsertPatientTestInfo(session, testDate, idTest);
+                        patientTestId = PmsData.InsertPatientTestInfo(session, testDate, idTest);
                     }
 
                     // if sign
                     if (moduleStat == Module.Sign)
                     {
-                        paientTestId = PmsData.InsertPatientSignInfo(session, testDate, idTest);
+                        patientTestId = PmsData.InsertPatientSignInfo(session, testDate, idTest);
                     }
 
                     // For editing patient signs
@@ -610,7 +604,7 @@ namespace PMS
                         PmsData.UpdatePatientSign("Sign", session, string.Empty, dateSign.Text, string.Empty);
                         // In edit mode the existing sign id doubles as the parent id for the
                         // parameter updates.
-                        paientTestId = session;
+                        patientTestId = session;
                     }                    
                 }
                 else
@@ -619,12 +613,12 @@ namespace PMS
                     return;
                 }
 
-                // parameters[i] and parameterValues[i] are paired by position. This relies on the
+                // enteredValues[i] and parameterIds[i] are paired by position. This relies on the
                 // panel holding exactly one input per parameter row, in row order.
                 for (int i = 0; i < count; i++)
                 {
                     // An empty parent id (a failed insert) skips every parameter.
-                    if (paientTestId != string.Empty)
+                    if (patientTestId != string.Empty)
                     {
                         string table = "PatientTestParameter";
 
@@ -639,7 +633,7 @@ namespace PMS
                         {
                             // Arguments are the record type, the sign id, the new value, no date,
                             // and the parameter id.
-                            PmsData.UpdatePatientSign("Parameter", session, parameters[i], string.Empty, parameterValues[i]);
+                            PmsData.UpdatePatientSign("Parameter", session, enteredValues[i], string.Empty, parameterIds[i]);
                             IsUpdate = true;
                         }
 
@@ -649,7 +643,7 @@ namespace PMS
                             // Arguments are the table, the parent id, the parameter id and the
                             // entered value. Note that this order differs from the update call
                             // above.
-                            PmsData.InsertSignAndTest(table, paientTestId, parameterValues[i], parameters[i]);
+                            PmsData.InsertSignAndTest(table, patientTestId, parameterIds[i], enteredValues[i]);
                             IsAdded = true;
                         }
                     }
@@ -674,7 +668,7 @@ namespace PMS
         {
             for (int i = 0; i < count; i++)
             {
-                if (parameters[i] != string.Empty)
+                if (enteredValues[i] != string.Empty)
                 {
                     return true;
                 }

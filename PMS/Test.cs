@@ -284,7 +284,7 @@ namespace PMS
             {
                 // Keyed by the column 1 value, which is also the id that DeleteEntryById receives
                 // below.
-                Dictionary<string, string> noteIdAndNote = new Dictionary<string, string>();
+                Dictionary<string, string> signIdAndSign = new Dictionary<string, string>();
                 foreach (DataGridViewRow row in dGridParameters.Rows)
                 {
                     DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)row.Cells["Column1"];
@@ -294,16 +294,16 @@ namespace PMS
                         {
                             if (row.Cells[1].Value != null)
                             {
-                                noteIdAndNote.Add(row.Cells[1].Value.ToString(), row.Cells[4].Value.ToString());
+                                signIdAndSign.Add(row.Cells[1].Value.ToString(), row.Cells[4].Value.ToString());
                             }
                         }
                     }
                 }
                 // The confirmation is asked even when no row is ticked; answering Yes then deletes
                 // nothing.
-                if (DialogResult.Yes == MessageBox.Show("Are you sure you want to delete ?", "PMS", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                if (DialogResult.Yes == MessageBox.Show("Are you sure you want to delete ?", PMSMessage.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
-                    foreach (KeyValuePair<string, string> kvPair in noteIdAndNote)
+                    foreach (KeyValuePair<string, string> kvPair in signIdAndSign)
                     {
                         PmsData.DeleteEntryById("Sign", string.Empty, kvPair.Key);
                         IsUpdate = true;

@@ -120,15 +120,11 @@ namespace PMS
                             // A single non-numeric cell marks the whole column invalid, so no
                             // graph is offered; empty cells are skipped and do not affect
                             // validity.
-                            valid = valid & Double.TryParse(row.Cells[columnIndex].Value.ToString(), out double doubleV);
+                            valid = valid & Double.TryParse(row.Cells[columnIndex].Value.ToString(), out _);
                             // Values are stored as text; the graph form receives them unconverted
                             // even though they have been checked as parsable.
                             dRow["Values"] = row.Cells[columnIndex].Value.ToString();
                             dataGraph.Rows.Add(dRow);
-                        }
-                        else
-                        {
-                            valid = valid;
                         }
                     }
                 }
@@ -286,7 +282,7 @@ namespace PMS
                             // The result rows are created once, sized by the first parameter's
                             // value count; later parameters can only fill existing rows, so
                             // records missing from the first parameter never appear.
-                            if (firstRow == false)
+                            if (!firstRow)
                             {
                                 for (int r = 1; r <= table.Rows.Count; r++)
                                 {
@@ -304,7 +300,7 @@ namespace PMS
                                     // Ids and dates are written only while processing the first
                                     // parameter, by position; later parameters are placed by
                                     // matching TestId instead.
-                                    if (firstInsert == false)
+                                    if (!firstInsert)
                                     {
                                         gridResult.Rows[i]["PatientParamId"] = drS.ItemArray[0].ToString();
                                         gridResult.Rows[i]["Date"] = drS.ItemArray[2].ToString();
@@ -312,11 +308,11 @@ namespace PMS
                                     }
 
 
-                                    if (firstRow == true)
+                                    if (firstRow)
                                     {
                                         // A value whose TestId matches no existing row is dropped
                                         // (rowNum is -1).
-                                        int rowNum = getRowPostion(gridResult, drS.ItemArray[3].ToString());
+                                        int rowNum = getRowPosition(gridResult, drS.ItemArray[3].ToString());
                                         if (rowNum != -1)
                                         {
                                             gridResult.Rows[rowNum][param] = drS.ItemArray[1].ToString();
@@ -340,7 +336,6 @@ namespace PMS
                 view.Sort = "Date desc";
                 this.gridView.DataSource = view;
 
-                gridView.DataSource = view;
                 gridView.Columns[1].Visible = false;
                 gridView.Columns[2].Visible = false;
                 gridView.ClearSelection();
@@ -363,16 +358,16 @@ namespace PMS
         /// <summary>
         /// Returns the index of the first row whose TestId equals testId, or -1 when none matches.
         /// </summary>
-        private int getRowPostion(DataTable tableTest, string testId)
+        private int getRowPosition(DataTable tableTest, string testId)
         {
-            int rowCount = 0;
+            int rowIndex = 0;
             foreach (DataRow dr in tableTest.Rows)
             {
-                if (tableTest.Rows[rowCount]["TestId"].ToString() == testId)
+                if (tableTest.Rows[rowIndex]["TestId"].ToString() == testId)
                 {
-                    return rowCount;
+                    return rowIndex;
                 }
-                rowCount++;
+                rowIndex++;
             }
             return -1;
         }
