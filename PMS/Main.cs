@@ -19,26 +19,26 @@ namespace PMS
         private StatusStrip statusStrip1;
         private ToolStripButton btnChangePassword;
         private Queue que;
-        private WelcomePage control2;
+        private WelcomePage welcomePage;
 
         private ToolStripButton toolBtnNewPatient;
-        private ToolStripButton toolButton;
+        private ToolStripButton toolBtnNewDoctor;
         private ToolStripMenuItem patientToolStripMenuItem;
         private ToolStripMenuItem patientProfileToolStripMenuItem;
         private ToolStripMenuItem searchSessionToolStripMenuItem;
-        private ToolStripMenuItem exitToolStripMenuItem;
+        private ToolStripMenuItem signOutToolStripMenuItem;
         private ToolStripMenuItem doctorToolStripMenuItem;
-        private ToolStripMenuItem mnuIteamAddDoctor;
+        private ToolStripMenuItem mnuItemAddDoctor;
         private ToolStripMenuItem searchToolStripMenuItem;
-        private ToolStripMenuItem reportToolStripMenuItem;
+        private ToolStripMenuItem settingsToolStripMenuItem;
         private ToolStripMenuItem addSignsToolStripMenuItem;
         private ToolStripMenuItem testsToolStripMenuItem;
         private ToolStripMenuItem symptomsToolStripMenuItem;
         private ToolStripMenuItem diagnosisToolStripMenuItem;
         private ToolStripMenuItem changePasswordToolStripMenuItem;
-        private ToolStripMenuItem helpToolStripMenuItem;
+        private ToolStripMenuItem listsToolStripMenuItem;
         private ToolStripMenuItem patientToolStripMenuItem1;
-        private ToolStripMenuItem helpToolStripMenuItem1;
+        private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem manualToolStripMenuItem;
         private ToolStripMenuItem aboutPMSToolStripMenuItem;
         private MenuStrip mnuStripPms;
@@ -80,7 +80,7 @@ namespace PMS
         private ToolStripMenuItem manualToolStripMenuItem1;
         private ToolStripMenuItem aboutDoctorPMSToolStripMenuItem;
         private ToolStripMenuItem medicalDataToolStripMenuItem;
-        private ToolStripMenuItem dataFiliterToolStripMenuItem;
+        private ToolStripMenuItem dataFilterToolStripMenuItem;
         private System.ComponentModel.IContainer components = null;
 
         private string pathName = "AmbiTest";
@@ -105,14 +105,14 @@ namespace PMS
 
             Crownwood.Magic.Controls.TabPage tabpage = new Crownwood.Magic.Controls.TabPage(title);
 
-            this.control2 = new WelcomePage(tabControl1);
-            this.control2.OpenSession += new EventHandler(this.recentVisitorOpenSession);
-            this.control2.Dock = DockStyle.Fill;
-            tabpage.Controls.Add(this.control2);
+            this.welcomePage = new WelcomePage(tabControl1);
+            this.welcomePage.OpenSession += new EventHandler(this.recentVisitorOpenSession);
+            this.welcomePage.Dock = DockStyle.Fill;
+            tabpage.Controls.Add(this.welcomePage);
             tabpage.Dock = DockStyle.Fill;
 
             // Pressing Enter anywhere on the form triggers the Welcome page's open button.
-            this.AcceptButton = this.control2.OpenButton;
+            this.AcceptButton = this.welcomePage.OpenButton;
 
             this.tabControl1.TabPages.Add(tabpage);
 
@@ -133,16 +133,16 @@ namespace PMS
         /// </summary>
         private void ApplyAccountStatus()
         {
-            this.mnuIteamAddDoctor.Enabled = this.toolButton.Enabled = this.reportToolStripMenuItem.Enabled = true;
+            this.mnuItemAddDoctor.Enabled = this.toolBtnNewDoctor.Enabled = this.settingsToolStripMenuItem.Enabled = true;
             if (PmsBLayer.AccountData.GetInstance().Status == "Normal")
             {
-                this.mnuIteamAddDoctor.Enabled = false;
-                this.toolButton.Enabled = false;
-                this.reportToolStripMenuItem.Enabled = false;
+                this.mnuItemAddDoctor.Enabled = false;
+                this.toolBtnNewDoctor.Enabled = false;
+                this.settingsToolStripMenuItem.Enabled = false;
             }
             if (PmsBLayer.AccountData.GetInstance().Status == "Admin")
             {
-                this.mnuIteamAddDoctor.Enabled = true;
+                this.mnuItemAddDoctor.Enabled = true;
             }
         }
 
@@ -156,10 +156,9 @@ namespace PMS
             {
                 if (this.tabControl1.SelectedTab.Title != "Welcome")
                 {
-                    string mrn = string.Empty;
                     // The MRN is read before the page is removed, while SelectedTab still points
                     // at the page being closed.
-                    mrn = (string)this.tabControl1.SelectedTab.Tag;
+                    string mrn = (string)this.tabControl1.SelectedTab.Tag;
                     this.tabControl1.TabPages.Remove(this.tabControl1.SelectedTab);
 
                     // Tabs with no MRN tag have nothing to release from OpenMRN. The Contains
@@ -177,14 +176,14 @@ namespace PMS
 
         private void toolStripRecent_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem tag = sender as ToolStripMenuItem;
-            this.showSessionDialog(tag.Tag.ToString());
+            ToolStripMenuItem item = sender as ToolStripMenuItem;
+            this.showSessionDialog(item.Tag.ToString());
         }
 
         private void recentVisitorOpenSession(object sender, EventArgs e)
         {
-            LinkLabel tag = sender as LinkLabel;
-            this.showSessionDialog(tag.Tag.ToString());
+            LinkLabel link = sender as LinkLabel;
+            this.showSessionDialog(link.Tag.ToString());
         }
         private void showSessionDialog(string mrn)
         {
@@ -213,16 +212,14 @@ namespace PMS
             {
 
             
-            DialogResult dr;
-            dr = MessageBox.Show("Do you want to backup the file before closing?", "File Backup",
+            DialogResult dr = MessageBox.Show("Do you want to backup the file before closing?", "File Backup",
                                    MessageBoxButtons.YesNo);
             if (dr == DialogResult.Yes)
             {
-                string directory = string.Empty;
-                // The backup target is the directory stored under the "PMS" registry setting. An
-                // empty string is passed as the fallback value.
-                directory = PmsBLayer.PmsBackup.RegistrySettings("PMS",string.Empty);
-                PmsBLayer.PmsBackup.Backup(directory);
+                // The backup target is the file stored under the "PMS" registry setting. Passing
+                // an empty string only reads the setting.
+                string backupPath = PmsBLayer.PmsBackup.RegistrySettings("PMS",string.Empty);
+                PmsBLayer.PmsBackup.Backup(backupPath);
             }
             }
             Application.Exit();
@@ -320,10 +317,9 @@ namespace PMS
         /// Signing out from the Patient menu restarts the whole application. All open session tabs
         /// and OpenMRN state are lost.
         /// </summary>
-        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        private void signOutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DialogResult result;
-            result=MessageBox.Show("Are sure you want to sign out", "PMS", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult result=MessageBox.Show("Are sure you want to sign out", PMSMessage.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if(result==DialogResult.Yes)
             Application.Restart();
         }
@@ -421,7 +417,7 @@ namespace PMS
                 this.openPatientSessionTab(txtMrn.Text, Mode.New);
             }
             else
-                MessageBox.Show("Please enter valid MRN", "PMS");
+                MessageBox.Show("Please enter valid MRN", PMSMessage.Title);
         }
 
         private void toolBtnMedicalCalculator_Click(object sender, EventArgs e)
@@ -469,7 +465,7 @@ namespace PMS
             new Change_Password().ShowDialog();
         }
 
-        private void toolButton_Click(object sender, EventArgs e)
+        private void toolBtnNewDoctor_Click(object sender, EventArgs e)
         {
             new DoctorProfile(string.Empty,Mode.New).ShowDialog();
         }
@@ -581,24 +577,21 @@ namespace PMS
         }
 
         /// <summary>
-        /// Signing out from the tray menu always backs up to the registry-stored directory before
+        /// Signing out from the tray menu always backs up to the registry-stored backup file before
         /// the login dialog opens. It does not ask first, unlike closing the form.
         /// </summary>
         private void logOutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DialogResult result;
-            result = MessageBox.Show("Are sure you want to sign out", "PMS", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult result = MessageBox.Show("Are sure you want to sign out", PMSMessage.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
             {
-                string directory = string.Empty;
-
-                directory = PmsBLayer.PmsBackup.RegistrySettings("PMS", string.Empty);
-                PmsBLayer.PmsBackup.Backup(directory);
+                string backupPath = PmsBLayer.PmsBackup.RegistrySettings("PMS", string.Empty);
+                PmsBLayer.PmsBackup.Backup(backupPath);
                 PmsBLayer.PmsBackup.RegistrySettings("PMS", string.Empty);
                 // The main window is hidden, not closed. This keeps FormClosed, with its
                 // Application.Exit, from firing while the login dialog is showing.
                 this.Hide();
-                new PmsLogIn(directory, Mode.Edit).ShowDialog();
+                new PmsLogIn(backupPath, Mode.Edit).ShowDialog();
                 this.ApplyAccountStatus();
             }
         }
@@ -635,7 +628,7 @@ namespace PMS
         /// The data filter dialog can hand back an MRN to open, in the same way the patient search
         /// dialogs do.
         /// </summary>
-        private void dataFiliterToolStripMenuItem_Click(object sender, EventArgs e)
+        private void dataFilterToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DataFilters filter = new DataFilters();
             filter.ShowDialog();
@@ -655,7 +648,7 @@ namespace PMS
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.btnChangePassword = new System.Windows.Forms.ToolStripButton();
             this.toolBtnNewPatient = new System.Windows.Forms.ToolStripButton();
-            this.toolButton = new System.Windows.Forms.ToolStripButton();
+            this.toolBtnNewDoctor = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.cmbCalculator = new System.Windows.Forms.ToolStripComboBox();
             this.toolBtnMedicalCalculator = new System.Windows.Forms.ToolStripButton();
@@ -673,11 +666,11 @@ namespace PMS
             this.searchSessionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.listToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.individualsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.signOutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.doctorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuIteamAddDoctor = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuItemAddDoctor = new System.Windows.Forms.ToolStripMenuItem();
             this.searchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.reportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
             this.addNewDataTypeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.changeDatatypeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -689,13 +682,13 @@ namespace PMS
             this.changePasswordToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.backupLocationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.restoreDatabaseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.listsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.patientToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.reportToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.medicalDataToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportExcelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.dataFiliterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.dataFilterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.manualToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutPMSToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStripPms = new System.Windows.Forms.MenuStrip();
@@ -749,7 +742,7 @@ namespace PMS
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.btnChangePassword,
             this.toolBtnNewPatient,
-            this.toolButton,
+            this.toolBtnNewDoctor,
             this.toolStripSeparator2,
             this.cmbCalculator,
             this.toolBtnMedicalCalculator,
@@ -785,16 +778,16 @@ namespace PMS
             this.toolBtnNewPatient.Text = "Add new patient";
             this.toolBtnNewPatient.Click += new System.EventHandler(this.toolBtnNewPatient_Click);
             // 
-            // toolButton
+            // toolBtnNewDoctor
             // 
-            this.toolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolButton.Image")));
-            this.toolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolButton.Name = "toolButton";
-            this.toolButton.Padding = new System.Windows.Forms.Padding(5);
-            this.toolButton.Size = new System.Drawing.Size(30, 30);
-            this.toolButton.Text = "Add new doctor";
-            this.toolButton.Click += new System.EventHandler(this.toolButton_Click);
+            this.toolBtnNewDoctor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolBtnNewDoctor.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnNewDoctor.Image")));
+            this.toolBtnNewDoctor.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolBtnNewDoctor.Name = "toolBtnNewDoctor";
+            this.toolBtnNewDoctor.Padding = new System.Windows.Forms.Padding(5);
+            this.toolBtnNewDoctor.Size = new System.Drawing.Size(30, 30);
+            this.toolBtnNewDoctor.Text = "Add new doctor";
+            this.toolBtnNewDoctor.Click += new System.EventHandler(this.toolBtnNewDoctor_Click);
             // 
             // toolStripSeparator2
             // 
@@ -909,7 +902,7 @@ namespace PMS
             this.patientToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.patientProfileToolStripMenuItem,
             this.searchSessionToolStripMenuItem,
-            this.exitToolStripMenuItem});
+            this.signOutToolStripMenuItem});
             this.patientToolStripMenuItem.Name = "patientToolStripMenuItem";
             this.patientToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
             this.patientToolStripMenuItem.Text = "&Patient";
@@ -947,30 +940,30 @@ namespace PMS
             this.individualsToolStripMenuItem.Text = "By MRN";
             this.individualsToolStripMenuItem.Click += new System.EventHandler(this.individualsToolStripMenuItem_Click);
             // 
-            // exitToolStripMenuItem
+            // signOutToolStripMenuItem
             // 
-            this.exitToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("exitToolStripMenuItem.Image")));
-            this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
-            this.exitToolStripMenuItem.Size = new System.Drawing.Size(138, 22);
-            this.exitToolStripMenuItem.Text = "&Sign out";
-            this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
+            this.signOutToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("signOutToolStripMenuItem.Image")));
+            this.signOutToolStripMenuItem.Name = "signOutToolStripMenuItem";
+            this.signOutToolStripMenuItem.Size = new System.Drawing.Size(138, 22);
+            this.signOutToolStripMenuItem.Text = "&Sign out";
+            this.signOutToolStripMenuItem.Click += new System.EventHandler(this.signOutToolStripMenuItem_Click);
             // 
             // doctorToolStripMenuItem
             // 
             this.doctorToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuIteamAddDoctor,
+            this.mnuItemAddDoctor,
             this.searchToolStripMenuItem});
             this.doctorToolStripMenuItem.Name = "doctorToolStripMenuItem";
             this.doctorToolStripMenuItem.Size = new System.Drawing.Size(55, 20);
             this.doctorToolStripMenuItem.Text = "&Doctor";
             // 
-            // mnuIteamAddDoctor
+            // mnuItemAddDoctor
             // 
-            this.mnuIteamAddDoctor.Image = ((System.Drawing.Image)(resources.GetObject("mnuIteamAddDoctor.Image")));
-            this.mnuIteamAddDoctor.Name = "mnuIteamAddDoctor";
-            this.mnuIteamAddDoctor.Size = new System.Drawing.Size(136, 22);
-            this.mnuIteamAddDoctor.Text = "Add Doctor";
-            this.mnuIteamAddDoctor.Click += new System.EventHandler(this.newToolStripMenuItem_Click);
+            this.mnuItemAddDoctor.Image = ((System.Drawing.Image)(resources.GetObject("mnuItemAddDoctor.Image")));
+            this.mnuItemAddDoctor.Name = "mnuItemAddDoctor";
+            this.mnuItemAddDoctor.Size = new System.Drawing.Size(136, 22);
+            this.mnuItemAddDoctor.Text = "Add Doctor";
+            this.mnuItemAddDoctor.Click += new System.EventHandler(this.newToolStripMenuItem_Click);
             // 
             // searchToolStripMenuItem
             // 
@@ -979,9 +972,9 @@ namespace PMS
             this.searchToolStripMenuItem.Text = "Find Doctor";
             this.searchToolStripMenuItem.Click += new System.EventHandler(this.searchToolStripMenuItem_Click);
             // 
-            // reportToolStripMenuItem
+            // settingsToolStripMenuItem
             // 
-            this.reportToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.settingsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem3,
             this.testsToolStripMenuItem,
             this.addSignsToolStripMenuItem,
@@ -991,9 +984,9 @@ namespace PMS
             this.changePasswordToolStripMenuItem,
             this.backupLocationToolStripMenuItem,
             this.restoreDatabaseToolStripMenuItem});
-            this.reportToolStripMenuItem.Name = "reportToolStripMenuItem";
-            this.reportToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
-            this.reportToolStripMenuItem.Text = "&Settings";
+            this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
+            this.settingsToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
+            this.settingsToolStripMenuItem.Text = "&Settings";
             // 
             // toolStripMenuItem3
             // 
@@ -1075,17 +1068,17 @@ namespace PMS
             this.restoreDatabaseToolStripMenuItem.Text = "Restore database";
             this.restoreDatabaseToolStripMenuItem.Click += new System.EventHandler(this.restoreDatabaseToolStripMenuItem_Click);
             // 
-            // helpToolStripMenuItem
+            // listsToolStripMenuItem
             // 
-            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.listsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.patientToolStripMenuItem1,
             this.reportToolStripMenuItem1,
             this.medicalDataToolStripMenuItem,
             this.exportExcelToolStripMenuItem,
-            this.dataFiliterToolStripMenuItem});
-            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
-            this.helpToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
-            this.helpToolStripMenuItem.Text = "&List";
+            this.dataFilterToolStripMenuItem});
+            this.listsToolStripMenuItem.Name = "listsToolStripMenuItem";
+            this.listsToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+            this.listsToolStripMenuItem.Text = "&List";
             // 
             // patientToolStripMenuItem1
             // 
@@ -1115,21 +1108,21 @@ namespace PMS
             this.exportExcelToolStripMenuItem.Text = "Export Excel";
             this.exportExcelToolStripMenuItem.Click += new System.EventHandler(this.exportExcelToolStripMenuItem_Click);
             // 
-            // dataFiliterToolStripMenuItem
+            // dataFilterToolStripMenuItem
             // 
-            this.dataFiliterToolStripMenuItem.Name = "dataFiliterToolStripMenuItem";
-            this.dataFiliterToolStripMenuItem.Size = new System.Drawing.Size(142, 22);
-            this.dataFiliterToolStripMenuItem.Text = "Data Filiter";
-            this.dataFiliterToolStripMenuItem.Click += new System.EventHandler(this.dataFiliterToolStripMenuItem_Click);
+            this.dataFilterToolStripMenuItem.Name = "dataFilterToolStripMenuItem";
+            this.dataFilterToolStripMenuItem.Size = new System.Drawing.Size(142, 22);
+            this.dataFilterToolStripMenuItem.Text = "Data Filiter";
+            this.dataFilterToolStripMenuItem.Click += new System.EventHandler(this.dataFilterToolStripMenuItem_Click);
             // 
-            // helpToolStripMenuItem1
+            // helpToolStripMenuItem
             // 
-            this.helpToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.manualToolStripMenuItem,
             this.aboutPMSToolStripMenuItem});
-            this.helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
-            this.helpToolStripMenuItem1.Size = new System.Drawing.Size(44, 20);
-            this.helpToolStripMenuItem1.Text = "&Help";
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.helpToolStripMenuItem.Text = "&Help";
             // 
             // manualToolStripMenuItem
             // 
@@ -1152,9 +1145,9 @@ namespace PMS
             this.patientToolStripMenuItem,
             this.doctorToolStripMenuItem,
             this.toolStripMenuItem4,
-            this.reportToolStripMenuItem,
-            this.helpToolStripMenuItem,
-            this.helpToolStripMenuItem1});
+            this.settingsToolStripMenuItem,
+            this.listsToolStripMenuItem,
+            this.helpToolStripMenuItem});
             this.mnuStripPms.Location = new System.Drawing.Point(0, 0);
             this.mnuStripPms.Name = "mnuStripPms";
             this.mnuStripPms.Size = new System.Drawing.Size(1224, 24);

@@ -22,13 +22,13 @@ namespace PMS
         private Button btnLogIn;
         private Button btnCancel;
 
-        private string directory;
+        private string backupPath;
         private Mode mode;
 
-        public PmsLogIn(string directory, Mode mode)
+        public PmsLogIn(string backupPath, Mode mode)
         {
             InitializeComponent();
-            this.directory = directory;
+            this.backupPath = backupPath;
             this.mode = mode;
         }
 
@@ -165,9 +165,9 @@ namespace PMS
             account.LastName = dt.Rows[0]["LastName"].ToString();
             account.Status = dt.Rows[0]["Status"].ToString();
             // The backup file chosen before signing out stays the backup file.
-            if (!string.IsNullOrEmpty(directory))
+            if (!string.IsNullOrEmpty(backupPath))
             {
-                PmsBackup.RegistrySettings("PMS", directory);
+                PmsBackup.RegistrySettings("PMS", backupPath);
             }
             if (mode == Mode.Edit)
             {

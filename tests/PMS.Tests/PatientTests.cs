@@ -240,7 +240,7 @@ namespace PMS.Tests
                     Assert.Equal(1, tabs.TabPages.Count);
                     Assert.DoesNotContain(mrn, account.OpenMRN);
 
-                    WelcomePage welcome = Get<WelcomePage>(main, "control2");
+                    WelcomePage welcome = Get<WelcomePage>(main, "welcomePage");
                     Get<TextBox>(welcome, "txtMrn").Text = mrn;
                     welcome.OpenButton.PerformClick();
                     box.Text = other;

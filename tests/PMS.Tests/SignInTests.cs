@@ -182,7 +182,7 @@ namespace PMS.Tests
             FormDriver.Run(() =>
             {
                 Main main = new Main();
-                string[] items = { "mnuIteamAddDoctor", "toolButton", "reportToolStripMenuItem" };
+                string[] items = { "mnuItemAddDoctor", "toolBtnNewDoctor", "settingsToolStripMenuItem" };
                 Assert.All(items, item => Assert.False(FormDriver.Get<ToolStripItem>(main, item).Enabled));
                 main.Show();
                 FormDriver.Get<ToolStripMenuItem>(main, "logOutToolStripMenuItem").PerformClick();
@@ -211,7 +211,7 @@ namespace PMS.Tests
             {
                 Main main = new Main();
                 Crownwood.Magic.Controls.TabControl tabs = FormDriver.Get<Crownwood.Magic.Controls.TabControl>(main, "tabControl1");
-                WelcomePage welcome = FormDriver.Get<WelcomePage>(main, "control2");
+                WelcomePage welcome = FormDriver.Get<WelcomePage>(main, "welcomePage");
                 LinkLabel link = null;
                 foreach (Control control in FormDriver.Get<Control>(welcome, "pnlRecent").Controls)
                 {
