@@ -10,7 +10,7 @@ namespace PMS
     public class MedicalCalculator : Form
     {
         PmsControls.Apache2Score apache;
-        PmsControls.ChildPughScore childPug;
+        PmsControls.ChildPughScore childPugh;
         private GroupBox gbHeader;
         private Label lblHeader;
         private Label lblSub;
@@ -42,9 +42,9 @@ namespace PMS
             {
                 lblHeader.Text = "Creatinine clearance";
                 lblHeader.Location = new Point(45, 53);
-                PmsControls.CreatinineClearance creatineClearance = new PmsControls.CreatinineClearance();
-                creatineClearance.Location = new Point(4, 94);
-                this.Controls.Add(creatineClearance);
+                PmsControls.CreatinineClearance creatinineClearance = new PmsControls.CreatinineClearance();
+                creatinineClearance.Location = new Point(4, 94);
+                this.Controls.Add(creatinineClearance);
             }
             if (calculator == MedCalculator.FractionalExcretionOfSodium)
             {
@@ -59,12 +59,12 @@ namespace PMS
                 lblHeader.Text = "Child-pugh score";
                 lblHeader.Location = new Point(45, 53);
 
-                childPug = new PmsControls.ChildPughScore();
-                childPug.Location = new Point(4, 94);
-                this.Controls.Add(childPug);
+                childPugh = new PmsControls.ChildPughScore();
+                childPugh.Location = new Point(4, 94);
+                this.Controls.Add(childPugh);
 
-                loadChildPugControls(childPug);
-                childPug.ChildPughCalculate += new EventHandler(childPug_ChildPughCalculate);
+                loadChildPughControls(childPugh);
+                childPugh.ChildPughCalculate += new EventHandler(childPugh_ChildPughCalculate);
             }
             if (calculator == MedCalculator.ApacheScore)
             {
@@ -128,18 +128,18 @@ namespace PMS
             }
         }
 
-        private void childPug_ChildPughCalculate(object sender, EventArgs e)
+        private void childPugh_ChildPughCalculate(object sender, EventArgs e)
         {
-            childPugCalculate();
+            childPughCalculate();
         }
 
-        private void childPugCalculate()
+        private void childPughCalculate()
         {
             Int32 total = 0;
-            total = total + Int32.Parse(childPug.Albumin.SelectedValue.ToString()) + Int32.Parse(childPug.Ascites.SelectedValue.ToString()) +
-                    Int32.Parse(childPug.Bilirubin.SelectedValue.ToString()) + Int32.Parse(childPug.Encephalopathy.SelectedValue.ToString()) +
-                    Int32.Parse(childPug.INR.SelectedValue.ToString());
-            childPug.Result.Text = total.ToString();
+            total = total + Int32.Parse(childPugh.Albumin.SelectedValue.ToString()) + Int32.Parse(childPugh.Ascites.SelectedValue.ToString()) +
+                    Int32.Parse(childPugh.Bilirubin.SelectedValue.ToString()) + Int32.Parse(childPugh.Encephalopathy.SelectedValue.ToString()) +
+                    Int32.Parse(childPugh.INR.SelectedValue.ToString());
+            childPugh.Result.Text = total.ToString();
         }
 
         void apache_CalculateClick(object sender, EventArgs e)
@@ -151,7 +151,7 @@ namespace PMS
         {
             int total = 0;
             int gScore = 0;
-            bool flag = Int32.TryParse(apache.Glasgow.Text, out gScore);
+            Int32.TryParse(apache.Glasgow.Text, out gScore);
             total = total + Int32.Parse(apache.Heart.SelectedValue.ToString()) + Int32.Parse(apache.Arterial.SelectedValue.ToString()) +
                   Int32.Parse(apache.Age.SelectedValue.ToString()) + Int32.Parse(apache.Temperature.SelectedValue.ToString()) +
                   Int32.Parse(apache.Creatinine.SelectedValue.ToString()) + Int32.Parse(apache.Hematocrit.SelectedValue.ToString()) +
@@ -162,17 +162,17 @@ namespace PMS
             apache.Result.Text = total.ToString();
         }
 
-        private void loadChildPugControls(PmsControls.ChildPughScore childPug)
+        private void loadChildPughControls(PmsControls.ChildPughScore childPugh)
         {
             ComboBox cbx;
             foreach (ChildPugh cp in Enum.GetValues(typeof(ChildPugh)))
             {
                 cbx = null;
-                if (cp == ChildPugh.Albumin) cbx = childPug.Albumin;
-                if (cp == ChildPugh.Ascites) cbx = childPug.Ascites;
-                if (cp == ChildPugh.Bilirubin) cbx = childPug.Bilirubin;
-                if (cp == ChildPugh.Encephalopathy) cbx = childPug.Encephalopathy;
-                if (cp == ChildPugh.INR) cbx = childPug.INR;
+                if (cp == ChildPugh.Albumin) cbx = childPugh.Albumin;
+                if (cp == ChildPugh.Ascites) cbx = childPugh.Ascites;
+                if (cp == ChildPugh.Bilirubin) cbx = childPugh.Bilirubin;
+                if (cp == ChildPugh.Encephalopathy) cbx = childPugh.Encephalopathy;
+                if (cp == ChildPugh.INR) cbx = childPugh.INR;
 
                 if (cbx != null)
                 {

@@ -91,8 +91,7 @@ namespace PMS
         private void btnUpdate_Click(object sender, EventArgs e)
         {
             string strDate = string.Format("{0:dd/MMMM/yyyy}", dateTimeEntry.Value);
-            string bodySite = string.Empty;
-            bodySite = txtBodySite.Text;
+            string bodySite = txtBodySite.Text;
             if (textResult.Text != string.Empty)
             {
                 if (moduleStat == Module.Microbiology)

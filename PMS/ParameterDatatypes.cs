@@ -163,19 +163,19 @@ namespace PMS
         private void loadParameter(string parameterId)
         {
             string callProc = "TestParameterUsingParameterId";
-            string tableName = "TestParameters";
+            string nameColumn = "TestParameters";
             if (moduleStat == Module.Sign)
             {
                 callProc = "SignParameterUsingParameterId";
-                tableName = "SignParameters";
+                nameColumn = "SignParameters";
             }
             DataTable getParameter = PmsData.LoadByItem(callProc, parameterId);
             if (getParameter.Rows.Count > 0)
             {
 
-                // The text box is bound to the parameter table's column named by tableName, so the
+                // The text box is bound to the parameter table's column named by nameColumn, so the
                 // shown name comes from the first row.
-                this.txtParameter.DataBindings.Add("Text", getParameter, tableName);
+                this.txtParameter.DataBindings.Add("Text", getParameter, nameColumn);
                 // Column index 3 of the parameter row is read as the data-type id; it must match a
                 // DataTypeId value from the data-type list or nothing is selected.
                 cmbDatatype.SelectedValue = getParameter.Rows[0].ItemArray[3].ToString();

@@ -23,7 +23,7 @@ namespace PMS
         private DataGridView dGridDoctor;
         private RadioButton rbLastName;
         private RadioButton rbFirstName;
-        private Label lblLast;
+        private Label lblName;
         private IContainer components = null;
 
         string NameType = "FirstName";
@@ -59,7 +59,7 @@ namespace PMS
             this.cbSpecialization = new ComboBox();
             this.lblSpecialization = new Label();
             this.txtName = new TextBox();
-            this.lblLast = new Label();
+            this.lblName = new Label();
             this.groupBox2 = new GroupBox();
             this.dGridDoctor = new DataGridView();
             this.gbHeader.SuspendLayout();
@@ -96,7 +96,7 @@ namespace PMS
             this.groupBox1.Controls.Add(this.cbSpecialization);
             this.groupBox1.Controls.Add(this.lblSpecialization);
             this.groupBox1.Controls.Add(this.txtName);
-            this.groupBox1.Controls.Add(this.lblLast);
+            this.groupBox1.Controls.Add(this.lblName);
             this.groupBox1.Location = new Point(6, 70);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new Size(743, 74);
@@ -155,14 +155,14 @@ namespace PMS
             this.txtName.TabIndex = 1;
             this.txtName.TextChanged += new EventHandler(this.txtName_TextChanged);
             // 
-            // lblLast
+            // lblName
             // 
-            this.lblLast.AutoSize = true;
-            this.lblLast.Location = new Point(15, 16);
-            this.lblLast.Name = "lblLast";
-            this.lblLast.Size = new Size(63, 13);
-            this.lblLast.TabIndex = 0;
-            this.lblLast.Text = "First Name :";
+            this.lblName.AutoSize = true;
+            this.lblName.Location = new Point(15, 16);
+            this.lblName.Name = "lblName";
+            this.lblName.Size = new Size(63, 13);
+            this.lblName.TabIndex = 0;
+            this.lblName.Text = "First Name :";
             // 
             // groupBox2
             // 
@@ -323,18 +323,18 @@ namespace PMS
         private void rbLastName_CheckedChanged(object sender, EventArgs e)
         {
             // Switching radios raises this event on both buttons; only the newly checked one acts.
-            if (rbLastName.Checked == true)
+            if (rbLastName.Checked)
             {
-                txtName.Text = string.Empty; lblLast.Text = "Last Name :";
+                txtName.Text = string.Empty; lblName.Text = "Last Name :";
                 NameType = "LastName";
             }
         }
 
         private void rbFirstName_CheckedChanged(object sender, EventArgs e)
         {
-            if (rbFirstName.Checked == true)
+            if (rbFirstName.Checked)
             {
-                txtName.Text = string.Empty; lblLast.Text = "First Name";
+                txtName.Text = string.Empty; lblName.Text = "First Name";
                 NameType = "FirstName";
             }
         }

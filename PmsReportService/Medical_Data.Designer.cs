@@ -30,7 +30,7 @@ namespace PmsReportService
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.chkMedication = new System.Windows.Forms.CheckBox();
-            this.lnlMrn = new System.Windows.Forms.Label();
+            this.lblMrn = new System.Windows.Forms.Label();
             this.btnReport = new System.Windows.Forms.Button();
             this.chkIntervention = new System.Windows.Forms.CheckBox();
             this.chkSurgery = new System.Windows.Forms.CheckBox();
@@ -50,7 +50,7 @@ namespace PmsReportService
             this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.groupBox1.Controls.Add(this.chkMedication);
-            this.groupBox1.Controls.Add(this.lnlMrn);
+            this.groupBox1.Controls.Add(this.lblMrn);
             this.groupBox1.Controls.Add(this.btnReport);
             this.groupBox1.Controls.Add(this.chkIntervention);
             this.groupBox1.Controls.Add(this.chkSurgery);
@@ -81,15 +81,15 @@ namespace PmsReportService
             this.chkMedication.Text = "Medication";
             this.chkMedication.UseVisualStyleBackColor = true;
             // 
-            // lnlMrn
+            // lblMrn
             // 
-            this.lnlMrn.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lnlMrn.AutoSize = true;
-            this.lnlMrn.Location = new System.Drawing.Point(615, 19);
-            this.lnlMrn.Name = "lnlMrn";
-            this.lnlMrn.Size = new System.Drawing.Size(32, 13);
-            this.lnlMrn.TabIndex = 10;
-            this.lnlMrn.Text = "MRN";
+            this.lblMrn.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblMrn.AutoSize = true;
+            this.lblMrn.Location = new System.Drawing.Point(615, 19);
+            this.lblMrn.Name = "lblMrn";
+            this.lblMrn.Size = new System.Drawing.Size(32, 13);
+            this.lblMrn.TabIndex = 10;
+            this.lblMrn.Text = "MRN";
             // 
             // btnReport
             // 
@@ -266,7 +266,7 @@ namespace PmsReportService
         private System.Windows.Forms.CheckBox chkSurgery;
         private System.Windows.Forms.Button btnReport;
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crv;
-        private System.Windows.Forms.Label lnlMrn;
+        private System.Windows.Forms.Label lblMrn;
         private System.Windows.Forms.CheckBox chkMedication;
 
 

@@ -62,14 +62,14 @@ namespace PmsReportService
             }
             PatientDataReport objrpt = new PatientDataReport();
 
-            PatientData obj = new PatientData();
+            PatientData patientData = new PatientData();
             DataTable table = PmsData.LoadByItem("PatientInfo", sessionId);
 
             foreach (DataRow dr in table.Rows)
             {
                 // ImportRow copies rows into the typed table, so the source table's columns must
                 // match it by name.
-                obj.tblPatientInfo.ImportRow(dr);
+                patientData.tblPatientInfo.ImportRow(dr);
             }
 
             #region Checking Checkbox Of Report's Are Checked
@@ -194,7 +194,7 @@ namespace PmsReportService
             objrpt.OpenSubreport("InterventionalReport.rpt").SetDataSource(ds.InterventionalTable);
             objrpt.OpenSubreport("MedReport.rpt").SetDataSource(ds.MedicationTable);
             // The patient header is always filled, whatever boxes are ticked.
-            objrpt.OpenSubreport("PatientInfo.rpt").SetDataSource(obj.tblPatientInfo);
+            objrpt.OpenSubreport("PatientInfo.rpt").SetDataSource(patientData.tblPatientInfo);
             crv.ReportSource = objrpt;
 
         }
