@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Installs what is missing (the .NET SDK's Mono runtime, MariaDB, Xvfb), starts the database,
+# Installs what is missing (Mono, MariaDB, Xvfb), starts the database,
 # builds everything and runs all tests on a virtual X display.
 set -eu
 top=$(cd "$(dirname "$0")/.." && pwd)

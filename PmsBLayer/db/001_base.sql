@@ -1,4 +1,4 @@
--- PMS schema on MariaDB, part 1: the date conversion and the database version. The files load
+-- PMS schema on MariaDB: the date conversion and the database version. The files load
 -- in name order; 900_dispatch.sql holds the procedures that dispatch on a module key.
 -- Each file can be loaded again over an existing database: tables and rows are only added
 -- when missing, and procedures are replaced.

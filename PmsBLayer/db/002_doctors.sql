@@ -1,4 +1,4 @@
--- PMS schema on MariaDB, part 2: doctors, their specializations, sign-in and passwords.
+-- PMS schema on MariaDB: doctors, their specializations, sign-in and passwords.
 SET sql_mode = '';
 DELIMITER //
 

@@ -1,4 +1,4 @@
--- PMS schema on MariaDB, part 3: patients (the profile keyed by MRN), occupations, countries and
+-- PMS schema on MariaDB: patients (the profile keyed by MRN), occupations, countries and
 -- locations.
 SET sql_mode = '';
 DELIMITER //

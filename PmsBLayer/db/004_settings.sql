@@ -1,4 +1,4 @@
--- PMS schema on MariaDB, part 4: the Settings lists: the master lists, symptoms, data types and
+-- PMS schema on MariaDB: the Settings lists: the master lists, symptoms, data types and
 -- their values, tests and signs with their parameters.
 SET sql_mode = '';
 DELIMITER //

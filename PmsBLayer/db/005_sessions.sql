@@ -1,4 +1,4 @@
--- PMS schema on MariaDB, part 5: a patient's sessions and their clinical entries (symptoms,
+-- PMS schema on MariaDB: a patient's sessions and their clinical entries (symptoms,
 -- microbiology, pathology, radiology, surgery, interventional procedures, endoscopy), and the
 -- data filter. Each entry table is named after the module key the patient's tab passes, with the
 -- id <table>Id and its session's SessionId (DeleteEntryById relies on both).

@@ -1,4 +1,4 @@
--- PMS schema on MariaDB, part 6: a session's records: tests and signs with their parameter values,
+-- PMS schema on MariaDB: a session's records: tests and signs with their parameter values,
 -- medication, notes and plans.
 SET sql_mode = '';
 DELIMITER //

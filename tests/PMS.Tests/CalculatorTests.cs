@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PmsBLayer;
 using Xunit;
@@ -12,11 +11,6 @@ namespace PMS.Tests
     /// </summary>
     public class CalculatorTests
     {
-        static Control Field(Control owner, string name)
-        {
-            return (Control)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         // inputs: pairs of field name and value (a combo's item text); returns the result text
         // and the texts of the message boxes shown.
         static string Calculate(MedCalculator which, out string[] messages, params string[] inputs)
@@ -30,7 +24,7 @@ namespace PMS.Tests
                     UserControl calculator = form.Controls.OfType<UserControl>().Single();
                     for (int i = 0; i < inputs.Length; i += 2)
                     {
-                        Control input = Field(calculator, inputs[i]);
+                        Control input = FormDriver.Get<Control>(calculator, inputs[i]);
                         ComboBox combo = input as ComboBox;
                         if (combo != null)
                         {
@@ -40,8 +34,8 @@ namespace PMS.Tests
                         else
                             input.Text = inputs[i + 1];
                     }
-                    ((Button)Field(calculator, "btnCalculate")).PerformClick();
-                    Control label = calculator.GetType().GetField("Result") != null ? Field(calculator, "Result") : Field(calculator, "lblResult");
+                    FormDriver.Get<Button>(calculator, "btnCalculate").PerformClick();
+                    Control label = calculator.GetType().GetField("Result") != null ? FormDriver.Get<Control>(calculator, "Result") : FormDriver.Get<Control>(calculator, "lblResult");
                     result = label.Text;
                     form.Close();
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
 using PmsBLayer;
 using PmsReportService;
 using Xunit;
@@ -53,7 +54,7 @@ namespace PMS.Tests
                 FormDriver.Get<CheckBox>(data, "chkMicrobiology").Checked = true;
                 FormDriver.Get<CheckBox>(data, "chkMedication").Checked = false;
                 data.generateReport();
-                ReportDocument report = (ReportDocument)FormDriver.Get<Control>(data, "crv").GetType().GetProperty("ReportSource").GetValue(FormDriver.Get<Control>(data, "crv"));
+                ReportDocument report = (ReportDocument)FormDriver.Get<CrystalReportViewer>(data, "crv").ReportSource;
                 Assert.Equal("Hana Report", Section(report, "PatientInfo.rpt").Rows[0]["Name"]);
                 Assert.Equal("Colitis " + unique, Section(report, "PatientInfo.rpt").Rows[0]["DiagnosisOne"]);
                 Assert.Equal("E. coli " + unique, Section(report, "MicrobiologyReport.rpt").Rows[0]["Microbiology"]);
@@ -63,7 +64,7 @@ namespace PMS.Tests
 
                 data.SetMRNTxt("unknown" + unique);
                 data.generateReport();
-                report = (ReportDocument)FormDriver.Get<Control>(data, "crv").GetType().GetProperty("ReportSource").GetValue(FormDriver.Get<Control>(data, "crv"));
+                report = (ReportDocument)FormDriver.Get<CrystalReportViewer>(data, "crv").ReportSource;
                 Assert.Empty(Section(report, "PatientInfo.rpt").Rows);
                 Assert.Empty(Section(report, "MicrobiologyReport.rpt").Rows);
                 Assert.Empty(Section(report, "ProfileReport.rpt").Rows);
@@ -81,8 +82,7 @@ namespace PMS.Tests
                 main.Show();
                 FormDriver.Get<ComboBox>(main, "cmbPatient").SelectedValue = mrn;
                 FormDriver.Get<Button>(main, "btnReport").PerformClick();
-                Control viewer = FormDriver.Get<Control>(main, "crv");
-                ReportDocument report = (ReportDocument)viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
+                ReportDocument report = (ReportDocument)FormDriver.Get<CrystalReportViewer>(main, "crv").ReportSource;
                 Assert.IsType<MedicationReport>(report);
                 Assert.Equal("Mesalazine " + unique, report.DataSource.Rows[0]["Medication"]);
                 Assert.Equal("800 mg", report.DataSource.Rows[0]["Dose"]);
