@@ -177,15 +177,15 @@ namespace PMS
         private void toolStripRecent_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem item = sender as ToolStripMenuItem;
-            this.showSessionDialog(item.Tag.ToString());
+            this.openRecentSession(item.Tag.ToString());
         }
 
         private void recentVisitorOpenSession(object sender, EventArgs e)
         {
             LinkLabel link = sender as LinkLabel;
-            this.showSessionDialog(link.Tag.ToString());
+            this.openRecentSession(link.Tag.ToString());
         }
-        private void showSessionDialog(string mrn)
+        private void openRecentSession(string mrn)
         {
             this.openPatientSessionTab(mrn, Mode.New);
         }

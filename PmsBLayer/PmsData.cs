@@ -322,7 +322,7 @@ namespace PmsBLayer
         /// Load items from Data table
         /// </summary>
         /// <param name="Module"></param>
-        /// <param name="First">module may Symptoms, second Column Value of the Selected Symptoms</param>
+        /// <param name="First">The first of the two ids the module key takes; Second is the other</param>
         /// <returns></returns>
         public static DataTable LoadItemTwo(string Module, string First, string Second)
         {
@@ -333,7 +333,7 @@ namespace PmsBLayer
         /// <summary>
         /// Get Data Apache 
         /// </summary>
-        /// <param name="Type">Type is Sign or Test</param>
+        /// <param name="Type">The APACHE II input whose point rows are returned</param>
         public static DataTable GetApache(Apache Type)
         {
             return PmsConnection.GetData(GET_APACHESCORE, Type.ToString(), "@Type");
